@@ -14,6 +14,9 @@ public class AutoRevisePos : MonoBehaviour {
 
     public void StartRevise()
     {
+        parkpos = GameObject.FindGameObjectsWithTag(SRTags.parkrevise);
+        if (parkpos.Length > 0)
+            AutoResvise();
     }
 
     void AutoResvise()

@@ -53,9 +53,9 @@ public class FreeModeRandomPoint : MonoBehaviour {
     /// </summary>
     public void removePoint(GameObject obj)
     {
-        // num restarts at 0 and is then incremented, so the first refill comes on the 10th removal
-        // and later ones every 9th.
-        if (num >= 9)
+        // Every changePointsNumber-th removal brings that many new points, so the shown count comes
+        // back to totalPoints.
+        if (++num >= changePointsNumber)
         {
             reverseRandomPoint();
             num = 0;
@@ -65,6 +65,5 @@ public class FreeModeRandomPoint : MonoBehaviour {
         obj.SetActive(false);
         // Re-arm the reward so the point pays again when it reappears.
         obj.transform.GetComponent<GuideNodeReward>().doOnce = true;
-        num++;
     }
 }

@@ -25,10 +25,9 @@ public class HelicopterCtrl : MonoBehaviour {
 		// without restarting the particles.
 		water.Play ();
 		water.enableEmission = false;
-		// OnHit goes to the destroy handler and OnDestroy to the hit handler, so a hit plays the
-		// explosion and schedules game over.
-		GetComponent<Helicopter> ().OnHit += OnHeilicopterDestroy;
-		GetComponent<Helicopter> ().OnDestroy += OnHeilicopterHit;
+		// A hit plays the hit sound; a wreck plays the explosion and schedules game over.
+		GetComponent<Helicopter> ().OnHit += OnHeilicopterHit;
+		GetComponent<Helicopter> ().OnDestroy += OnHeilicopterDestroy;
 		GetComponent<Helicopter> ().OnFly += OnFly;
 		wingShadow.SetActive (false);
 	}

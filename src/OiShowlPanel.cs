@@ -165,6 +165,15 @@ public class OiShowlPanel : MonoBehaviour
     }
     void FreashReduce()
     {
+        OilData oil = ModeInfo.GetSington().nowModeData.oilData;
+        oil.nowOil = Mathf.Max(0, oil.nowOil - oil.maxOil / oil.oilUseTime * Time.deltaTime);
+        // At empty the car stops and the refuel panel opens once, until that panel closes.
+        if (oil.nowOil <= 0 && OilAdder.GetSington().postOnBuyOil)
+        {
+            OilAdder.GetSington().postOnBuyOil = false;
+            CarParkGameRule.single.userCar.GetComponent<RCCCarControllerV2>().canControl = false;
+            NotificationCenter.DefaultCenter.PostNotification(this, "OnBuyOil");
+        }
     }
 
     public void FreshData()

@@ -126,4 +126,185 @@ new TypeSafe.Resource<UnityEngine.AudioClip>(@"hello","German/hello")});
 		}
 	}
 
+	public sealed partial class Multiple_Cell_Type_Demo {
+		private static System.Collections.Generic.IList<TypeSafe.IResource>
+			__ts_internal_resources;
+
+		private static System.Collections.Generic.IList<TypeSafe.IResource>
+			__ts_internal_recursiveLookupCache = null;
+
+		private Multiple_Cell_Type_Demo() {
+		}
+
+		static
+		Multiple_Cell_Type_Demo() {
+			__ts_internal_resources = new System.Collections.ObjectModel.ReadOnlyCollection<TypeSafe.IResource>(new TypeSafe.IResource[0]);
+		}
+
+		public static
+		System.Collections.Generic.IList<TypeSafe.IResource>
+		GetContents() {
+			return __ts_internal_resources;
+		}
+	}
+
+	public sealed partial class ShowBus {
+		public sealed partial class Materials {
+			private static System.Collections.Generic.IList<TypeSafe.IResource>
+				__ts_internal_resources;
+
+			private static System.Collections.Generic.IList<TypeSafe.IResource>
+				__ts_internal_recursiveLookupCache = null;
+
+			private Materials() {
+			}
+
+			static
+			Materials() {
+				__ts_internal_resources = new System.Collections.ObjectModel.ReadOnlyCollection<TypeSafe.IResource>(new TypeSafe.IResource[0]);
+			}
+
+			public static
+			System.Collections.Generic.IList<TypeSafe.IResource>
+			GetContents() {
+				return __ts_internal_resources;
+			}
+
+			public static
+			System.Collections.Generic.IList<TypeSafe.IResource>
+			GetContentsRecursive() {
+				if(__ts_internal_recursiveLookupCache != null) {
+					return __ts_internal_recursiveLookupCache;
+				}
+
+				var tsInternal = new System.Collections.Generic.List<TypeSafe.IResource>();
+				tsInternal.AddRange(GetContents());
+				__ts_internal_recursiveLookupCache = tsInternal;
+				return __ts_internal_recursiveLookupCache;
+			}
+
+			public static
+			System.Collections.Generic.List<TypeSafe.Resource<TResource>>
+			GetContents<TResource>()
+			where TResource : UnityEngine.Object {
+				return TypeSafeUtil.GetResourcesOfType<TResource>(
+					GetContents());
+			}
+		}
+	}
+
+	public sealed partial class uteForEditor {
+		public sealed partial class uteImgs {
+			static
+			uteImgs() {
+				__ts_internal_resources = new System.Collections.ObjectModel.ReadOnlyCollection<TypeSafe.IResource>(new TypeSafe.IResource[0]);
+			}
+
+			public static
+			System.Collections.Generic.IList<TypeSafe.IResource>
+			GetContents() {
+				return __ts_internal_resources;
+			}
+
+			public static
+			System.Collections.Generic.IList<TypeSafe.IResource>
+			GetContentsRecursive() {
+				if(__ts_internal_recursiveLookupCache != null) {
+					return __ts_internal_recursiveLookupCache;
+				}
+
+				var tsInternal = new System.Collections.Generic.List<TypeSafe.IResource>();
+				tsInternal.AddRange(GetContents());
+				__ts_internal_recursiveLookupCache = tsInternal;
+				return __ts_internal_recursiveLookupCache;
+			}
+
+			public static
+			System.Collections.Generic.List<TypeSafe.Resource<TResource>>
+			GetContents<TResource>()
+			where TResource : UnityEngine.Object {
+				return TypeSafeUtil.GetResourcesOfType<TResource>(
+					GetContents());
+			}
+
+			public static System.Collections
+				.Generic.List<TypeSafe.Resource<TResource>>
+			GetContentsRecursive<TResource>()
+			where TResource : UnityEngine.Object {
+				return TypeSafeUtil.GetResourcesOfType<TResource>(
+					GetContentsRecursive());
+			}
+
+			public static
+			void
+			UnloadAll() {
+				TypeSafeUtil.UnloadAll(GetContents());
+			}
+
+			void UnloadAllRecursive() {
+				TypeSafeUtil.UnloadAll(GetContentsRecursive());
+			}
+		}
+
+		public sealed partial class uteUI {
+			private static System.Collections.Generic.IList<TypeSafe.IResource>
+				__ts_internal_resources;
+
+			private static System.Collections.Generic.IList<TypeSafe.IResource>
+				__ts_internal_recursiveLookupCache = null;
+
+			private uteUI() {
+			}
+
+			static
+			uteUI() {
+				__ts_internal_resources = new System.Collections.ObjectModel.ReadOnlyCollection<TypeSafe.IResource>(new TypeSafe.IResource[0]);
+			}
+
+			public static
+			System.Collections.Generic.IList<TypeSafe.IResource>
+			GetContents() {
+				return __ts_internal_resources;
+			}
+
+			public static
+			System.Collections.Generic.IList<TypeSafe.IResource>
+			GetContentsRecursive() {
+				if(__ts_internal_recursiveLookupCache != null) {
+					return __ts_internal_recursiveLookupCache;
+				}
+
+				var tsInternal = new System.Collections.Generic.List<TypeSafe.IResource>();
+				tsInternal.AddRange(GetContents());
+				__ts_internal_recursiveLookupCache = tsInternal;
+				return __ts_internal_recursiveLookupCache;
+			}
+
+			public static
+			System.Collections.Generic.List<TypeSafe.Resource<TResource>>
+			GetContents<TResource>()
+			where TResource : UnityEngine.Object {
+				return TypeSafeUtil.GetResourcesOfType<TResource>(
+					GetContents());
+			}
+
+			public static System.Collections
+				.Generic.List<TypeSafe.Resource<TResource>>
+			GetContentsRecursive<TResource>()
+			where TResource : UnityEngine.Object {
+				return TypeSafeUtil.GetResourcesOfType<TResource>(
+					GetContentsRecursive());
+			}
+
+			public static
+			void
+			UnloadAll() {
+				TypeSafeUtil.UnloadAll(GetContents());
+			}
+
+			void UnloadAllRecursive() {
+				TypeSafeUtil.UnloadAll(GetContentsRecursive());
+			}
+		}
+	}
 }

@@ -93,7 +93,7 @@ public class TopBarW : Widget
 	}
     public void OnDailySpinClick()
     {
-        WidgetDialogButtonClick(dailyButton, WidgetName.SpinPrizeWheelPanel);
+        WidgetDialogButtonClick(dailySpinButton, WidgetName.SpinPrizeWheelPanel);
     }
     
 	public void OnSettingClick()

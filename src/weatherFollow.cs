@@ -7,7 +7,10 @@ public class weatherFollow : MonoBehaviour {
 	AudioSource rainaudio;
 	// Use this for initialization
 	void Start () {
-	
+		rainaudio = gameObject.AddComponent<AudioSource>();
+		rainaudio.loop = true;
+		rainaudio.clip = rainSoundclip;
+		rainaudio.Play();
 	}
 	
 	// Update is called once per frame

@@ -1,0 +1,8 @@
+public static class ConfigType
+{
+    public enum FreeMode
+    {
+        FreeWithMission,
+        FreeWithoutMission,
+    }
+}

@@ -1,0 +1,30 @@
+using GameDataEditor;
+using UnityEngine;
+
+public class FirstPurchaseControl : MonoBehaviour
+{
+    void OnEnable()
+    {
+        foreach (FirstPurchaseButtonStateCheck item in GetComponentsInChildren<FirstPurchaseButtonStateCheck>(true))
+        {
+            item.CheckState();
+        }
+    }
+
+    /// <summary>
+    /// number is the record's place among the Car keys.
+    /// </summary>
+    public GDECarData GetCarData(int number)
+    {
+        GDECarData data;
+        GDEDataManager.DataDictionary.TryGetCustom(Main.Sington().GetKeysBySchema("Car")[number], out data);
+        return data;
+    }
+
+    public GDESceneDataData GetMapData(int number)
+    {
+        GDESceneDataData data;
+        GDEDataManager.DataDictionary.TryGetCustom(Main.Sington().GetKeysBySchema("SceneData")[number], out data);
+        return data;
+    }
+}

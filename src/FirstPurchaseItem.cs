@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class FirstPurchaseItem : MonoBehaviour
+{
+    public bool isOutletPanel;
+}

@@ -1,0 +1,9 @@
+using milaTor.Widget;
+
+public class RemoveAdTipW : Widget
+{
+	void OnDestroy()
+	{
+		base.DestroyWidget();
+	}
+}

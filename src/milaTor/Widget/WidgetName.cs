@@ -1,0 +1,13 @@
+namespace milaTor.Widget
+{
+	public enum WidgetName
+	{
+		DailyPanel,
+		ShopPanle,
+		SpinPrizeWheelPanel,
+		SettingPanel,
+		FirstPurchasePanel,
+		OutletsPanel,
+		RemoveAdTipPanel
+	}
+}

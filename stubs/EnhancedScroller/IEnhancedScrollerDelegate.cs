@@ -1,0 +1,10 @@
+// Stand-in for EnhancedScroller's data-source interface: the list control tells the scroller its cell count, sizes and cell views.
+namespace EnhancedUI.EnhancedScroller
+{
+    public interface IEnhancedScrollerDelegate
+    {
+        int GetNumberOfCells(EnhancedScroller scroller);
+        float GetCellViewSize(EnhancedScroller scroller, int dataIndex);
+        EnhancedScrollerCellView GetCellView(EnhancedScroller scroller, int dataIndex, int cellIndex);
+    }
+}

@@ -1,0 +1,52 @@
+// Stand-in for TypeSafe's resource handles (IResource, Resource<T>, PrefabResource): a named Resources path that loads through Resources.Load and keeps what it loaded until unloaded.
+using System;
+using UnityEngine;
+
+namespace TypeSafe
+{
+    public interface IResource
+    {
+        string Name { get; }
+        string Path { get; }
+        Type Type { get; }
+        UnityEngine.Object Load();
+        void Unload();
+    }
+
+    public class Resource<TResource> : IResource where TResource : UnityEngine.Object
+    {
+        TResource loaded;
+
+        public Resource(string name, string path)
+        {
+            Name = name;
+            Path = path;
+        }
+
+        public string Name { get; private set; }
+        public string Path { get; private set; }
+        public Type Type { get { return typeof(TResource); } }
+        public bool IsLoaded { get { return loaded != null; } }
+
+        public TResource Load()
+        {
+            if (loaded == null) loaded = Resources.Load<TResource>(Path);
+            return loaded;
+        }
+
+        UnityEngine.Object IResource.Load()
+        {
+            return Load();
+        }
+
+        public void Unload()
+        {
+            loaded = null;
+        }
+    }
+
+    public class PrefabResource : Resource<GameObject>
+    {
+        public PrefabResource(string name, string path) : base(name, path) { }
+    }
+}

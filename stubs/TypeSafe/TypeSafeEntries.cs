@@ -1,0 +1,39 @@
+// Stand-in for TypeSafe's Layer, Scene and SortingLayer entries: a project name paired with its index or id.
+namespace TypeSafe
+{
+    public sealed class Layer
+    {
+        public Layer(string name, int index)
+        {
+            Name = name;
+            Index = index;
+        }
+
+        public string Name { get; private set; }
+        public int Index { get; private set; }
+    }
+
+    public sealed class Scene
+    {
+        public Scene(string name, int index)
+        {
+            Name = name;
+            Index = index;
+        }
+
+        public string Name { get; private set; }
+        public int Index { get; private set; }
+    }
+
+    public sealed class SortingLayer
+    {
+        public SortingLayer(string name, int id)
+        {
+            Name = name;
+            Id = id;
+        }
+
+        public string Name { get; private set; }
+        public int Id { get; private set; }
+    }
+}

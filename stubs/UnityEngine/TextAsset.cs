@@ -1,0 +1,12 @@
+// Stand-in for Unity's TextAsset: a text file asset (Resources.Load of a data file that names no class).
+namespace UnityEngine
+{
+    public class TextAsset : Object
+    {
+        public TextAsset() : this("") { }
+        public TextAsset(string text) { this.text = text; }
+
+        public string text { get; }
+        public override string ToString() => text;
+    }
+}

@@ -1,0 +1,349 @@
+using GameDataEditor;
+using milaTor.Widget;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class PanelsTests : WorldTest
+{
+    class PageWatcher : MonoBehaviour
+    {
+        public int pages;
+        void FreashPage() { pages++; }
+    }
+
+    static WidgetManager Stack => WidgetManager.Instance;
+    static int Money => Main.Sington().GetUserData().money;
+
+    static T Make<T>(string name, Transform parent = null) where T : Component
+    {
+        GameObject go = new GameObject(name);
+        if (parent != null) go.transform.SetParent(parent, false);
+        return go.AddComponent<T>();
+    }
+
+    static GameObject Inactive(string name)
+    {
+        GameObject go = new GameObject(name);
+        go.SetActive(false);
+        return go;
+    }
+
+    static T Prefab<T>(string path) where T : Widget
+    {
+        GameObject go = Inactive(path);
+        T widget = go.AddComponent<T>();
+        EngineHost.Register("UIPrefabs/" + path, go);
+        return widget;
+    }
+
+    static UITween Tween(string name)
+    {
+        UITween tween = Make<UITween>(name);
+        tween.tweenName = name;
+        return tween;
+    }
+
+    static GDECarData Car(int index)
+    {
+        GDECarData car;
+        GDEDataManager.DataDictionary.TryGetCustom(Main.Sington().GetKeysBySchema("Car")[index], out car);
+        return car;
+    }
+
+    static void Click(Button button) => button.OnPointerClick(null);
+
+    static TopBarW Bar()
+    {
+        foreach (string p in new[] { "DailyPanel", "SpinPrizeWheelPanel", "SettingPanel", "FirstPuechasePanel", "OutletsPurchasePanel" })
+            Prefab<DailyPanelW>(p);
+        GameObject go = Inactive("TopBar");
+        TopBarW bar = go.AddComponent<TopBarW>();
+        ThreeStateButton Tsb(string n)
+        {
+            ThreeStateButton b = Make<ThreeStateButton>(n, go.transform);
+            b._button = b.gameObject.AddComponent<Button>();
+            return b;
+        }
+        bar.dailyButton = Tsb("Daily");
+        bar.dailySpinButton = Tsb("Spin");
+        bar.settingButton = Tsb("Setting");
+        bar.firstPuechaseButton = Tsb("FirstPurchase");
+        bar.outletsButton = Tsb("Outlets");
+        bar.cashButton = Make<Button>("Cash", go.transform);
+        go.SetActive(true);
+        Make<LevelAndScenePanelControl>("LevelPanel");
+        EngineHost.Step();
+        return bar;
+    }
+
+    static MainBackButton Back()
+    {
+        GameObject go = Inactive("Back");
+        MainBackButton back = go.AddComponent<MainBackButton>();
+        back.backButton = go.AddComponent<Button>();
+        go.SetActive(true);
+        EngineHost.Step();
+        return back;
+    }
+
+    [Fact]
+    public void TopBarButtonsOpenTheirPanelsAndBackClosesThem()
+    {
+        TopBarW bar = Bar();
+        Prefab<ShopW>("ShopPanel");
+        MainBackButton back = Back();
+        var opens = new (ThreeStateButton, WidgetName)[] {
+            (bar.dailyButton, WidgetName.DailyPanel), (bar.dailySpinButton, WidgetName.SpinPrizeWheelPanel),
+            (bar.settingButton, WidgetName.SettingPanel), (bar.firstPuechaseButton, WidgetName.FirstPurchasePanel),
+            (bar.outletsButton, WidgetName.OutletsPanel) };
+        foreach (var (button, id) in opens)
+        {
+            Click(button._button);
+            Assert.Equal(id, Stack.GetTopWidget().Id);
+            foreach (var (other, _) in opens) Assert.Equal(other == button, other.choosed);
+        }
+        Click(bar.cashButton);
+        Assert.Equal(WidgetName.ShopPanle, Stack.GetTopWidget().Id);
+        Assert.False(bar.outletsButton.choosed);
+
+        Click(bar.outletsButton._button);
+        Click(back.backButton);
+        Assert.Equal(WidgetName.OutletsPanel, Stack.GetTopWidget().Id);
+        Assert.True(Stack.GetTopWidget().gameObject.activeSelf);
+        Assert.False(bar.outletsButton.choosed);
+
+        while (Stack.nowStackSize > 0) Click(back.backButton);
+        LevelAndScenePanelControl.instance.Show();
+        Click(back.backButton);
+        Assert.False(LevelAndScenePanelControl.instance.isShow);
+    }
+
+    [Fact]
+    public void ShopFillsItsPacksAndOnlyAPaidBillAddsCoins()
+    {
+        Shop shop = Make<Shop>("Shop");
+        for (int i = 0; i < 3; i++)
+        {
+            BuyCashButton b = Make<BuyCashButton>("Pack" + i, shop.transform);
+            b.icon = b.gameObject.AddComponent<Image>();
+            b.hotImage = Make<Image>("Hot", b.transform);
+            b.priceText = Make<Text>("Price", b.transform);
+            b.coinText = Make<Text>("Coins", b.transform);
+            shop.itemsPurchaseKey.Add("coin" + i);
+            shop.itemsPurchasePrice.Add(0.99f + i);
+            shop.itemsAddCoinCount.Add(1000 * (i + 1));
+            shop.cashButtonsIcons.Add(new Sprite());
+        }
+        shop.hotCount = 1;
+        shop.transform.GetChild(2).SetSiblingIndex(0);
+        shop.GetCashButtons();
+        shop.FillInfos();
+        BuyCashButton last = shop.cashButtons[2];
+        Assert.Equal("Pack1", last.name);
+        Assert.Equal(("coin2", "$2.99", "3000"), (last.key, last.priceText.text, last.coinText.text));
+        Assert.Same(shop.cashButtonsIcons[2], last.icon.sprite);
+        Assert.True(last.hotImage.gameObject.activeSelf);
+        Assert.False(shop.cashButtons[1].hotImage.gameObject.activeSelf);
+        Text shown = Make<Text>("Shown", last.transform);
+        shown.gameObject.AddComponent<AutoChangeMoney>();
+        EngineHost.Step();
+        Assert.Equal("3000", shown.text);
+
+        int money = Money;
+        last.OnPointerClick(null);
+        Assert.Equal("coin2", ZallalinSDK.Instance().billedKeys[0]);
+        Assert.Equal(money, Money);
+        ZallalinSDK.Instance().PaidForTest = true;
+        last.OnPointerClick(null);
+        Assert.Equal(money + 3000, Money);
+        Assert.Contains("Buy", MasterAudio.PlayedSounds);
+    }
+
+    [Fact]
+    public void ShopPanelHidesCoinAdderAndBackReturnsToTheGarage()
+    {
+        ShopW prefab = Prefab<ShopW>("ShopPanel");
+        prefab.closeBtn = Make<Transform>("Close", prefab.transform).gameObject;
+        prefab.coinBtn = Make<Transform>("Coin", prefab.transform).gameObject;
+        UITween coinAdder = Tween("CoinAdder");
+        Stack.Push(WidgetName.ShopPanle, true);
+        Assert.False(coinAdder.isShow);
+        Stack.Pop(true);
+        Assert.True(coinAdder.isShow);
+
+        ChangeScene.lastSceneName = "Garage";
+        Make<Shop>("Shop").Back();
+        Assert.Equal("Loading", Application.loadedLevelName);
+        EngineHost.Step();
+        Assert.Equal("Garage", Application.loadedLevelName);
+    }
+
+    static UsdRemoveADButton RemoveAdButton()
+    {
+        Make<FirstPurchaseSingleton>("FirstPurchase");
+        Prefab<RemoveAdTipW>("RemoveAdTipPanel");
+        UsdRemoveADButton button = Make<UsdRemoveADButton>("RemoveAD");
+        EngineHost.Step();
+        return button;
+    }
+
+    [Fact]
+    public void RemoveAdsBillsUnpaidAndAPaidAnswerClosesAdsAndTipsOnce()
+    {
+        UsdRemoveADButton button = RemoveAdButton();
+        UITween panel = Tween("RemoveAdPanel");
+        int money = Money;
+        button.OnPointerUp(null);
+        Assert.Equal("RemoveAD", ZallalinSDK.Instance().billedKeys[0]);
+        Assert.Equal(money, Money);
+        Assert.False(ZallalinSDK.Instance().bannerClosedAllTheTime);
+        Assert.Equal(0, PlayerPrefs.GetInt("RemoveLargeHouseAD"));
+
+        Car(15).isunlcok = true;
+        button.showedItemAniamtor = true;
+        int closed = 0;
+        button.closeAdditionAction.AddListener(() => closed++);
+        ZallalinSDK.Instance().PaidForTest = true;
+        button.OnPointerUp(null);
+        Assert.Equal(money + 60000, Money);
+        Assert.True(ZallalinSDK.Instance().houseAdClosedAllTheTime && ZallalinSDK.Instance().interstitialClosedAllTheTime);
+        Assert.Equal(1, PlayerPrefs.GetInt("RemoveLargeHouseAD"));
+        Assert.False(panel.isShow);
+        Assert.Equal(1, closed);
+        EngineHost.Run(0.6f);
+        Assert.IsType<RemoveAdTipW>(Stack.GetTopWidget());
+
+        Stack.Pop(true);
+        button.OnPointerUp(null);
+        EngineHost.Run(0.6f);
+        Assert.Equal(0, Stack.nowStackSize);
+    }
+
+    [Fact]
+    public void RemoveAdPanelAndSocialButtonsShowAndHideTheirTweens()
+    {
+        RemoveAdButton();
+        UITween panel = Tween("RemoveAdPanel");
+        UITween social = Tween("SocialButton");
+        open_RemoveAdPanel opener = Make<open_RemoveAdPanel>("Open");
+        opener.onClick();
+        Assert.True(panel.isShow);
+        EngineHost.Step();
+        Assert.False(opener.gameObject.activeSelf);
+
+        Toggle toggle = Make<Toggle>("Social");
+        openOrclose social2 = toggle.gameObject.AddComponent<openOrclose>();
+        social2.Click();
+        Assert.False(social.isShow);
+        toggle.isOn = true;
+        social2.Click();
+        Assert.True(social.isShow);
+    }
+
+    static FirstPurchaseTipW Tip(PageWatcher watcher)
+    {
+        FirstPurchaseTipW tip = Prefab<FirstPurchaseTipW>("FirstPuechasePanel");
+        tip.uiAnimation = Make<UiAnimation>("Congratulation", tip.transform);
+        tip.uiAnimation.animator = tip.uiAnimation.gameObject.AddComponent<Animator>();
+        GetRewardAnim anim = Make<GetRewardAnim>("Coins", tip.transform);
+        anim.animator = anim.gameObject.AddComponent<Animator>();
+        tip.anims = new[] { anim };
+        tip.particl = new GameObject[0];
+        NotificationCenter.DefaultCenter.AddObserver(watcher, "FreashPage");
+        // The gift's tip stands in the first-purchase panel's place on the stack.
+        return (FirstPurchaseTipW)Stack.Push(WidgetName.FirstPurchasePanel, true);
+    }
+
+    [Fact]
+    public void FirstPurchaseTipPlaysThenPaysAndCloses()
+    {
+        PageWatcher watcher = Make<PageWatcher>("Garage");
+        int money = Money;
+        FirstPurchaseTipW tip = Tip(watcher);
+        EngineHost.Run(1f);
+        Assert.Equal("Play", tip.uiAnimation.animator.CurrentState);
+        Assert.Equal(money, Money);
+        EngineHost.Run(6f);
+        Assert.Equal("GetReward", tip.anims[0].animator.CurrentState);
+        Assert.Equal(money + 100000, Money);
+        Assert.True(Car(15).isunlcok);
+        Assert.Equal(1, watcher.pages);
+        Assert.Equal(0, Stack.nowStackSize);
+    }
+
+    [Fact]
+    public void FirstPurchaseItemsAlreadyUnlockedLoseTheirBuyParts()
+    {
+        GameObject go = Inactive("FirstPurchase");
+        FirstPurchaseControl control = go.AddComponent<FirstPurchaseControl>();
+        FirstPurchaseButtonStateCheck Item(FirstPurchaseButtonStateCheck.PurchaseType type, int number)
+        {
+            FirstPurchaseButtonStateCheck item = Make<FirstPurchaseButtonStateCheck>("Item", go.transform);
+            (item.firstPurchaseControl, item.type, item.number) = (control, type, number);
+            item.gameObject.AddComponent<Button>();
+            item.gameObject.AddComponent<ButtonScaleTween>();
+            item.gameObject.AddComponent<FirstPurchaseItem>();
+            foreach (string n in new[] { "BuyButton", "Special", "mask" }) Make<Transform>(n, item.transform);
+            item.transform.Find("mask").gameObject.SetActive(false);
+            return item;
+        }
+        var car = Item(FirstPurchaseButtonStateCheck.PurchaseType.Car, 0);
+        var lockedCar = Item(FirstPurchaseButtonStateCheck.PurchaseType.Car, 1);
+        var map = Item(FirstPurchaseButtonStateCheck.PurchaseType.Map, 0);
+        go.SetActive(true);
+
+        Assert.False(car.transform.Find("BuyButton").gameObject.activeSelf);
+        Assert.True(car.transform.Find("mask").gameObject.activeSelf);
+        Assert.False(car.GetComponent<Button>().enabled || car.GetComponent<ButtonScaleTween>().enabled);
+        Assert.True(lockedCar.transform.Find("BuyButton").gameObject.activeSelf && lockedCar.GetComponent<Button>().enabled);
+        Assert.False(map.transform.Find("Special").gameObject.activeSelf || map.GetComponent<Button>().enabled);
+    }
+
+    [Fact]
+    public void ASecondPressOfAMarkedButtonClosesItsPanel()
+    {
+        TopBarW bar = Bar();
+        UITween settingTween = Tween("SettingButton");
+        Click(bar.settingButton._button);
+        Assert.True(settingTween.isShow);
+        Click(bar.settingButton._button);
+        Assert.Equal(0, Stack.nowStackSize);
+        Assert.False(bar.settingButton.choosed || settingTween.isShow);
+    }
+
+    [Fact]
+    public void BackOnAnEmptyStackWithTheLevelPanelHiddenLeavesForCover()
+    {
+        TopBarW bar = Bar();
+        MainBackButton back = Back();
+        Application.LoadLevel("Garage");
+        Click(back.backButton);
+        EngineHost.Run(2.1f);
+        Assert.Equal("Cover", Application.loadedLevelName);
+        Assert.Equal("Garage", ChangeScene.lastSceneName);
+    }
+
+    [Fact]
+    public void APanelClosedAnotherWayLeavesTheStackAfterTheCheck()
+    {
+        TopBarW bar = Bar();
+        Click(bar.dailyButton._button);
+        Stack.GetTopWidget().gameObject.SetActive(false);
+        EngineHost.Run(0.7f);
+        Assert.Equal(0, Stack.nowStackSize);
+        Assert.False(bar.dailyButton.choosed);
+    }
+
+    [Fact]
+    public void TheGiftPaysOnlyOnceWhenClosedEarly()
+    {
+        int money = Money;
+        Tip(Make<PageWatcher>("Garage"));
+        EngineHost.Run(1f);
+        Stack.Pop(true);
+        Assert.Equal(money + 100000, Money);
+        EngineHost.Run(7f);
+        Assert.Equal(money + 100000, Money);
+    }
+}
