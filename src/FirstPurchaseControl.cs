@@ -17,14 +17,16 @@ public class FirstPurchaseControl : MonoBehaviour
     public GDECarData GetCarData(int number)
     {
         GDECarData data;
-        GDEDataManager.DataDictionary.TryGetCustom(Main.Sington().GetKeysBySchema("Car")[number], out data);
+        string key = Main.Sington().GetKeysBySchema("Car")[number];
+        GDEDataManager.DataDictionary.TryGetCustom(key, out data);
         return data;
     }
 
     public GDESceneDataData GetMapData(int number)
     {
         GDESceneDataData data;
-        GDEDataManager.DataDictionary.TryGetCustom(Main.Sington().GetKeysBySchema("SceneData")[number], out data);
+        string key = Main.Sington().GetKeysBySchema("SceneData")[number];
+        GDEDataManager.DataDictionary.TryGetCustom(key, out data);
         return data;
     }
 }

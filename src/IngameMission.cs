@@ -8,17 +8,15 @@ using System.Collections.Generic;
 public class IngameMission : MonoBehaviour
 {
     public List<Transform> mainTarget = new List<Transform>();
-    public List<MissionNode> nodes = new List<MissionNode>();
-    public int nowIndex = -1;
+    List<MissionNode> nodes;
 
     void Start()
     {
-        nodes.AddRange(GetComponentsInChildren<MissionNode>(true));
+        nodes = new List<MissionNode>(GetComponentsInChildren<MissionNode>(true));
         for (int i = 0; i < nodes.Count; i++)
         {
             nodes[i].mission = this;
-            // Nodes that take no part in the game are left out of the done/total count.
-            if (!(nodes[i] is NoUseNode) && NodeCalculate.GetInstance != null)
+            if (Counts(nodes[i]))
             {
                 NodeCalculate.GetInstance.SumNode();
             }
@@ -31,20 +29,27 @@ public class IngameMission : MonoBehaviour
         StartNode(0);
     }
 
+    /// <summary>
+    /// The done/total count leaves out the nodes that take no part in the game and the win itself.
+    /// </summary>
+    bool Counts(MissionNode node)
+    {
+        return !(node is NoUseNode) && !(node is SuccessNode) && NodeCalculate.GetInstance != null;
+    }
+
     void StartNode(int index)
     {
         if (index >= nodes.Count)
         {
             return;
         }
-        nowIndex = index;
         CarParkGameRule.single.nowNodeTarget = nodes[index];
         nodes[index].MissionStart();
     }
 
     public void NodeComplete(MissionNode node)
     {
-        if (!(node is NoUseNode) && NodeCalculate.GetInstance != null)
+        if (Counts(node))
         {
             NodeCalculate.GetInstance.NodeChange();
         }

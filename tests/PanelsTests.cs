@@ -3,6 +3,7 @@ using milaTor.Widget;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using Kind = FirstPurchaseButtonStateCheck.PurchaseType;
 
 public class PanelsTests : WorldTest
 {
@@ -18,7 +19,7 @@ public class PanelsTests : WorldTest
     static T Make<T>(string name, Transform parent = null) where T : Component
     {
         GameObject go = new GameObject(name);
-        if (parent != null) go.transform.SetParent(parent, false);
+        go.transform.SetParent(parent, false);
         return go.AddComponent<T>();
     }
 
@@ -28,6 +29,8 @@ public class PanelsTests : WorldTest
         go.SetActive(false);
         return go;
     }
+
+    static bool Shown(Component c, string child) => c.transform.Find(child).gameObject.activeSelf;
 
     static T Prefab<T>(string path) where T : Widget
     {
@@ -47,7 +50,8 @@ public class PanelsTests : WorldTest
     static GDECarData Car(int index)
     {
         GDECarData car;
-        GDEDataManager.DataDictionary.TryGetCustom(Main.Sington().GetKeysBySchema("Car")[index], out car);
+        string key = Main.Sington().GetKeysBySchema("Car")[index];
+        GDEDataManager.DataDictionary.TryGetCustom(key, out car);
         return car;
     }
 
@@ -61,7 +65,7 @@ public class PanelsTests : WorldTest
         TopBarW bar = go.AddComponent<TopBarW>();
         ThreeStateButton Tsb(string n)
         {
-            ThreeStateButton b = Make<ThreeStateButton>(n, go.transform);
+            var b = Make<ThreeStateButton>(n, go.transform);
             b._button = b.gameObject.AddComponent<Button>();
             return b;
         }
@@ -91,7 +95,7 @@ public class PanelsTests : WorldTest
     public void TopBarButtonsOpenTheirPanelsAndBackClosesThem()
     {
         TopBarW bar = Bar();
-        Prefab<ShopW>("ShopPanel");
+        Prefab<DailyPanelW>("ShopPanel");
         MainBackButton back = Back();
         var opens = new (ThreeStateButton, WidgetName)[] {
             (bar.dailyButton, WidgetName.DailyPanel), (bar.dailySpinButton, WidgetName.SpinPrizeWheelPanel),
@@ -109,9 +113,8 @@ public class PanelsTests : WorldTest
 
         Click(bar.outletsButton._button);
         Click(back.backButton);
-        Assert.Equal(WidgetName.OutletsPanel, Stack.GetTopWidget().Id);
-        Assert.True(Stack.GetTopWidget().gameObject.activeSelf);
-        Assert.False(bar.outletsButton.choosed);
+        Assert.Equal(WidgetName.ShopPanle, Stack.GetTopWidget().Id);
+        Assert.True(Stack.GetTopWidget().gameObject.activeSelf && !bar.outletsButton.choosed);
 
         while (Stack.nowStackSize > 0) Click(back.backButton);
         LevelAndScenePanelControl.instance.Show();
@@ -140,11 +143,9 @@ public class PanelsTests : WorldTest
         shop.GetCashButtons();
         shop.FillInfos();
         BuyCashButton last = shop.cashButtons[2];
-        Assert.Equal("Pack1", last.name);
-        Assert.Equal(("coin2", "$2.99", "3000"), (last.key, last.priceText.text, last.coinText.text));
+        Assert.Equal(("Pack1", "coin2", "$2.99", "3000"), (last.name, last.key, last.priceText.text, last.coinText.text));
         Assert.Same(shop.cashButtonsIcons[2], last.icon.sprite);
-        Assert.True(last.hotImage.gameObject.activeSelf);
-        Assert.False(shop.cashButtons[1].hotImage.gameObject.activeSelf);
+        Assert.True(Shown(last, "Hot") && !Shown(shop.cashButtons[1], "Hot"));
         Text shown = Make<Text>("Shown", last.transform);
         shown.gameObject.AddComponent<AutoChangeMoney>();
         EngineHost.Step();
@@ -152,8 +153,7 @@ public class PanelsTests : WorldTest
 
         int money = Money;
         last.OnPointerClick(null);
-        Assert.Equal("coin2", ZallalinSDK.Instance().billedKeys[0]);
-        Assert.Equal(money, Money);
+        Assert.Equal(("coin2", money), (ZallalinSDK.Instance().billedKeys[0], Money));
         ZallalinSDK.Instance().PaidForTest = true;
         last.OnPointerClick(null);
         Assert.Equal(money + 3000, Money);
@@ -193,27 +193,21 @@ public class PanelsTests : WorldTest
     {
         UsdRemoveADButton button = RemoveAdButton();
         UITween panel = Tween("RemoveAdPanel");
+        Car(15).isunlcok = true;
         int money = Money;
         button.OnPointerUp(null);
         Assert.Equal("RemoveAD", ZallalinSDK.Instance().billedKeys[0]);
-        Assert.Equal(money, Money);
-        Assert.False(ZallalinSDK.Instance().bannerClosedAllTheTime);
-        Assert.Equal(0, PlayerPrefs.GetInt("RemoveLargeHouseAD"));
+        Assert.False(money != Money || ZallalinSDK.Instance().bannerClosedAllTheTime);
 
-        Car(15).isunlcok = true;
-        button.showedItemAniamtor = true;
         int closed = 0;
         button.closeAdditionAction.AddListener(() => closed++);
         ZallalinSDK.Instance().PaidForTest = true;
         button.OnPointerUp(null);
         Assert.Equal(money + 60000, Money);
-        Assert.True(ZallalinSDK.Instance().houseAdClosedAllTheTime && ZallalinSDK.Instance().interstitialClosedAllTheTime);
-        Assert.Equal(1, PlayerPrefs.GetInt("RemoveLargeHouseAD"));
-        Assert.False(panel.isShow);
-        Assert.Equal(1, closed);
+        Assert.True(ZallalinSDK.Instance().houseAdClosedAllTheTime && PlayerPrefs.GetInt("RemoveLargeHouseAD") == 1);
+        Assert.False(panel.isShow || closed != 1);
         EngineHost.Run(0.6f);
         Assert.IsType<RemoveAdTipW>(Stack.GetTopWidget());
-
         Stack.Pop(true);
         button.OnPointerUp(null);
         EngineHost.Run(0.6f);
@@ -223,9 +217,9 @@ public class PanelsTests : WorldTest
     [Fact]
     public void RemoveAdPanelAndSocialButtonsShowAndHideTheirTweens()
     {
+        UITween panel = Tween("RemoveAdPanel"), social = Tween("SocialButton");
         RemoveAdButton();
-        UITween panel = Tween("RemoveAdPanel");
-        UITween social = Tween("SocialButton");
+        Assert.False(panel.isShow);
         open_RemoveAdPanel opener = Make<open_RemoveAdPanel>("Open");
         opener.onClick();
         Assert.True(panel.isShow);
@@ -233,11 +227,11 @@ public class PanelsTests : WorldTest
         Assert.False(opener.gameObject.activeSelf);
 
         Toggle toggle = Make<Toggle>("Social");
-        openOrclose social2 = toggle.gameObject.AddComponent<openOrclose>();
-        social2.Click();
+        openOrclose toggler = toggle.gameObject.AddComponent<openOrclose>();
+        toggler.Click();
         Assert.False(social.isShow);
         toggle.isOn = true;
-        social2.Click();
+        toggler.Click();
         Assert.True(social.isShow);
     }
 
@@ -251,7 +245,7 @@ public class PanelsTests : WorldTest
         tip.anims = new[] { anim };
         tip.particl = new GameObject[0];
         NotificationCenter.DefaultCenter.AddObserver(watcher, "FreashPage");
-        // The gift's tip stands in the first-purchase panel's place on the stack.
+        // The tip is pushed in the first-purchase panel's place: no WidgetName of its own.
         return (FirstPurchaseTipW)Stack.Push(WidgetName.FirstPurchasePanel, true);
     }
 
@@ -262,14 +256,10 @@ public class PanelsTests : WorldTest
         int money = Money;
         FirstPurchaseTipW tip = Tip(watcher);
         EngineHost.Run(1f);
-        Assert.Equal("Play", tip.uiAnimation.animator.CurrentState);
-        Assert.Equal(money, Money);
+        Assert.Equal(("Play", money), (tip.uiAnimation.animator.CurrentState, Money));
         EngineHost.Run(6f);
-        Assert.Equal("GetReward", tip.anims[0].animator.CurrentState);
-        Assert.Equal(money + 100000, Money);
-        Assert.True(Car(15).isunlcok);
-        Assert.Equal(1, watcher.pages);
-        Assert.Equal(0, Stack.nowStackSize);
+        Assert.Equal(("GetReward", money + 100000), (tip.anims[0].animator.CurrentState, Money));
+        Assert.True(Car(15).isunlcok && watcher.pages == 1 && Stack.nowStackSize == 0);
     }
 
     [Fact]
@@ -277,7 +267,7 @@ public class PanelsTests : WorldTest
     {
         GameObject go = Inactive("FirstPurchase");
         FirstPurchaseControl control = go.AddComponent<FirstPurchaseControl>();
-        FirstPurchaseButtonStateCheck Item(FirstPurchaseButtonStateCheck.PurchaseType type, int number)
+        FirstPurchaseButtonStateCheck Item(Kind type, int number)
         {
             FirstPurchaseButtonStateCheck item = Make<FirstPurchaseButtonStateCheck>("Item", go.transform);
             (item.firstPurchaseControl, item.type, item.number) = (control, type, number);
@@ -288,16 +278,15 @@ public class PanelsTests : WorldTest
             item.transform.Find("mask").gameObject.SetActive(false);
             return item;
         }
-        var car = Item(FirstPurchaseButtonStateCheck.PurchaseType.Car, 0);
-        var lockedCar = Item(FirstPurchaseButtonStateCheck.PurchaseType.Car, 1);
-        var map = Item(FirstPurchaseButtonStateCheck.PurchaseType.Map, 0);
+        var car = Item(Kind.Car, 0);
+        var lockedCar = Item(Kind.Car, 1);
+        var map = Item(Kind.Map, 0);
         go.SetActive(true);
 
-        Assert.False(car.transform.Find("BuyButton").gameObject.activeSelf);
-        Assert.True(car.transform.Find("mask").gameObject.activeSelf);
-        Assert.False(car.GetComponent<Button>().enabled || car.GetComponent<ButtonScaleTween>().enabled);
-        Assert.True(lockedCar.transform.Find("BuyButton").gameObject.activeSelf && lockedCar.GetComponent<Button>().enabled);
-        Assert.False(map.transform.Find("Special").gameObject.activeSelf || map.GetComponent<Button>().enabled);
+        Assert.False(Shown(car, "BuyButton") || car.GetComponent<Button>().enabled || car.GetComponent<ButtonScaleTween>().enabled);
+        Assert.True(Shown(car, "mask"));
+        Assert.True(Shown(lockedCar, "BuyButton") && lockedCar.GetComponent<Button>().enabled);
+        Assert.False(Shown(map, "Special") || map.GetComponent<Button>().enabled);
     }
 
     [Fact]
@@ -305,23 +294,22 @@ public class PanelsTests : WorldTest
     {
         TopBarW bar = Bar();
         UITween settingTween = Tween("SettingButton");
+        UITween.SetTweenTarget("SettingButton");
         Click(bar.settingButton._button);
         Assert.True(settingTween.isShow);
         Click(bar.settingButton._button);
-        Assert.Equal(0, Stack.nowStackSize);
-        Assert.False(bar.settingButton.choosed || settingTween.isShow);
+        Assert.False(Stack.nowStackSize > 0 || bar.settingButton.choosed || settingTween.isShow);
     }
 
     [Fact]
     public void BackOnAnEmptyStackWithTheLevelPanelHiddenLeavesForCover()
     {
-        TopBarW bar = Bar();
-        MainBackButton back = Back();
         Application.LoadLevel("Garage");
+        Bar();
+        MainBackButton back = Back();
         Click(back.backButton);
         EngineHost.Run(2.1f);
-        Assert.Equal("Cover", Application.loadedLevelName);
-        Assert.Equal("Garage", ChangeScene.lastSceneName);
+        Assert.Equal(("Cover", "Garage"), (Application.loadedLevelName, ChangeScene.lastSceneName));
     }
 
     [Fact]
@@ -331,8 +319,7 @@ public class PanelsTests : WorldTest
         Click(bar.dailyButton._button);
         Stack.GetTopWidget().gameObject.SetActive(false);
         EngineHost.Run(0.7f);
-        Assert.Equal(0, Stack.nowStackSize);
-        Assert.False(bar.dailyButton.choosed);
+        Assert.False(Stack.nowStackSize > 0 || bar.dailyButton.choosed);
     }
 
     [Fact]

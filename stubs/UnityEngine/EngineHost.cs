@@ -30,17 +30,19 @@ namespace UnityEngine
             var live = Live().ToList();
             foreach (var c in live)
                 if (!c.started && IsLive(c)) { c.started = true; Call(c, "Start"); }
+            fixedTime += Time.deltaTime;
             Time.inFixed = true;
-            for (fixedTime += Time.deltaTime; Time.fixedDeltaTime > 0 && fixedTime >= Time.fixedDeltaTime - Eps; fixedTime -= Time.fixedDeltaTime)
-                foreach (var c in live) if (IsLive(c)) Call(c, "FixedUpdate");
+            for (; Time.fixedDeltaTime > 0 && fixedTime >= Time.fixedDeltaTime - Eps; fixedTime -= Time.fixedDeltaTime)
+                foreach (var c in live) if (c.started && IsLive(c)) Call(c, "FixedUpdate");
             Time.inFixed = false;
             foreach (var c in live) if (c.started && IsLive(c)) Call(c, "Update");
             RunInvokes();
             RunRoutines();
             Frame?.Invoke(Time.deltaTime, dt);
             foreach (var c in live) if (c.started && IsLive(c)) Call(c, "LateUpdate");
-            foreach (var d in destroys.ToArray())
-                if (d.due <= Time.t + Eps) { destroys.Remove(d); DestroyNow(d.obj); }
+            var due = destroys.Where(d => d.due <= Time.t + Eps).ToList();
+            destroys.RemoveAll(d => d.due <= Time.t + Eps);
+            foreach (var d in due) DestroyNow(d.obj);
             Input.down.Clear();
         }
 
@@ -179,25 +181,22 @@ namespace UnityEngine
                 var all = g.GetComponentsInChildren<Transform>(true).Select(t => t.gameObject).ToList();
                 foreach (var x in all.Where(x => x.activeInHierarchy && !x.isAsset).ToList())
                     foreach (var c in x.components.ToArray()) Disable(c);
+                g.transform.parentT?.children.RemoveAll(t => ReferenceEquals(t, g.transform));
+                g.transform.parentT = null;
                 foreach (var x in all)
                 {
+                    objects.RemoveAll(y => ReferenceEquals(y, x));
                     foreach (var c in x.components.ToArray())
-                    {
                         if (c.awoken && !(c is Transform) && !x.isAsset) Call(c, "OnDestroy");
-                        c.destroyed = true;
-                    }
+                    foreach (var c in x.components) c.destroyed = true;
                     x.destroyed = true;
-                    objects.Remove(x);
                 }
-                g.transform.parentT?.children.Remove(g.transform);
-                g.transform.parentT = null;
             }
             else if (o is Component c)
             {
                 if (c.go.activeInHierarchy) Disable(c);
                 if (c.awoken) Call(c, "OnDestroy");
-                c.destroyed = true;
-                c.go.components.Remove(c);
+                c.go.components.RemoveAll(k => ReferenceEquals(k, c));
             }
             o.destroyed = true;
         }

@@ -6,7 +6,7 @@ namespace UnityEngine
         public TextAsset() : this("") { }
         public TextAsset(string text) { this.text = text; }
 
-        public string text { get; }
+        public string text { get; private set; }
         public override string ToString() => text;
     }
 }

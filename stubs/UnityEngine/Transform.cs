@@ -55,6 +55,7 @@ namespace UnityEngine
             if (relativeTo == Space.Self) lr *= Quaternion.Euler(eulers);
             else rotation = Quaternion.Euler(eulers) * rotation;
         }
+        public void Rotate(float xAngle, float yAngle, float zAngle, Space relativeTo = Space.Self) => Rotate(new Vector3(xAngle, yAngle, zAngle), relativeTo);
         public void LookAt(Transform target) => LookAt(target.position);
         public void LookAt(Vector3 worldPosition) => LookAt(worldPosition, Vector3.up);
         public void LookAt(Vector3 worldPosition, Vector3 worldUp)
