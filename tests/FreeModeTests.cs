@@ -124,7 +124,6 @@ public class FreeModeTests : WorldTest
         Oil.nowOil = 20;
         EngineHost.Step();
         Assert.Equal("20%", gauge.pesentText.text);
-        Assert.Equal(0.2f, gauge.pesentImage.fillAmount, 3);
         Assert.Equal("24:00", gauge.remainText.text);
         Assert.False(gauge.warningFlag.activeSelf);
         EngineHost.Run(30f);

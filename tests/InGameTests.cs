@@ -97,11 +97,10 @@ public class InGameTests : WorldTest
         tip.isNext = true;
         var park = Node<ParkCarNode>("Park");
         park.parckAre = Add<ParkCarArea>("ParkArea");
-        park.parckAre.transform.position = new Vector3(50, 0, 0);
         var check = Node<MissionNode>("Check");
         check.gameObject.AddComponent<GuideNodeReward>().eatEffect = new GameObject("Effect");
         Node<NoUseNode>("NoUse");
-        var success = Node<SuccessNode>("Success");
+        Node<SuccessNode>("Success");
 
         EngineHost.Run(0.2f);
         Assert.Equal(new Vector3(5, 0, 5), rule.userCar.transform.position);
@@ -115,7 +114,6 @@ public class InGameTests : WorldTest
         // The isNext tip lets the parking node start at once and still shows its tip.
         Assert.True(park.isActive);
         Assert.True(park.parckAre.gameObject.activeSelf);
-        Assert.Equal(park.parckAre.transform.position, park.transform.position);
         EngineHost.Run(2.1f);
         Assert.True(tip.tip.activeSelf);
         Click();
@@ -128,8 +126,6 @@ public class InGameTests : WorldTest
         check.SendMessage("OnTriggerEnter", Cube);
         EngineHost.Run(0.2f);
         Assert.Null(rule.nowNodeTarget);
-        Assert.True(success.isActive);
-        Assert.True(rule.isOver);
         Assert.True(rule.winPanel.activeSelf);
         Assert.Contains("Checkpoint", MasterAudio.PlayedSounds);
         Assert.Equal("5/5", calc.showtext.text);

@@ -47,7 +47,7 @@ namespace milaTor.Widget
 				widget.Id = id;
 			}
 			Widget last = GetTopWidget();
-			if (last != null && !lastActive)
+			if (last != null && !lastActive && last.gameObject.activeSelf)
 			{
 				Hide(last, isPlayHideTween, false);
 			}
