@@ -9,7 +9,6 @@ public class BuyCarControl : MonoBehaviour, IEnhancedScrollerDelegate
     public Garage garage;
     public EnhancedScroller scroller;
     public BuyCarItemView cellViewPrefab;
-    public float cellSize = 200f;
 
     /// <summary>
     /// reload rebuilds the list (the entries changed); otherwise the shown cells only redraw.
@@ -35,11 +34,6 @@ public class BuyCarControl : MonoBehaviour, IEnhancedScrollerDelegate
     public int GetNumberOfCells(EnhancedScroller scroller)
     {
         return garage.cars.Count;
-    }
-
-    public float GetCellViewSize(EnhancedScroller scroller, int dataIndex)
-    {
-        return cellSize;
     }
 
     public EnhancedScrollerCellView GetCellView(EnhancedScroller scroller, int dataIndex, int cellIndex)

@@ -11,7 +11,6 @@ public abstract class CarItemsControl : MonoBehaviour, IEnhancedScrollerDelegate
     public Garage garage;
     public EnhancedScroller scroller;
     public CarItemsView cellViewPrefab;
-    public float cellSize = 150f;
 
     protected abstract CarItemsView.ItemType ItemType { get; }
     protected abstract List<GDEItemData> Items(GDECarData car);
@@ -40,11 +39,6 @@ public abstract class CarItemsControl : MonoBehaviour, IEnhancedScrollerDelegate
     public int GetNumberOfCells(EnhancedScroller scroller)
     {
         return Items(garage.cars[garage.nowCar]).Count;
-    }
-
-    public float GetCellViewSize(EnhancedScroller scroller, int dataIndex)
-    {
-        return cellSize;
     }
 
     public EnhancedScrollerCellView GetCellView(EnhancedScroller scroller, int dataIndex, int cellIndex)

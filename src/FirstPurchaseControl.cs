@@ -11,9 +11,6 @@ public class FirstPurchaseControl : MonoBehaviour
         }
     }
 
-    /// <summary>
-    /// number is the record's place among the Car keys.
-    /// </summary>
     public GDECarData GetCarData(int number)
     {
         GDECarData data;

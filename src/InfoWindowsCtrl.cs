@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// The confirm window. AddInfo opens it with a text; Yes sends yesMessage to the target (with value when
-/// sendValue), No sends noMessage when sendNo. Either one closes it.
+/// The confirm window. AddInfo opens it with a text; Yes closes it and sends yesMessage to the target (with value
+/// when sendValue).
 /// </summary>
 public static class InfoWindowsCtrl
 {
@@ -11,11 +11,8 @@ public static class InfoWindowsCtrl
         public GameObject target;
         public string text;
         public string yesMessage;
-        public bool sendNo;
-        public string noMessage;
         public bool sendValue;
         public int value;
-        public string title;
     }
 
     public static Info current;
@@ -23,17 +20,15 @@ public static class InfoWindowsCtrl
     public static void AddInfo(GameObject target, string text, string yesMessage, bool sendNo, string noMessage,
         bool sendValue, int value, string title)
     {
-        current = new Info
-        {
-            target = target, text = text, yesMessage = yesMessage, sendNo = sendNo, noMessage = noMessage,
-            sendValue = sendValue, value = value, title = title
-        };
+        current = new Info { target = target, text = text, yesMessage = yesMessage, sendValue = sendValue, value = value };
         UITween.ShowTween("InfoWindow");
     }
 
     public static void Yes()
     {
-        Info info = Close();
+        Info info = current;
+        current = null;
+        UITween.HideTween("InfoWindow");
         if (info == null || info.target == null)
         {
             return;
@@ -46,22 +41,5 @@ public static class InfoWindowsCtrl
         {
             info.target.SendMessage(info.yesMessage, SendMessageOptions.DontRequireReceiver);
         }
-    }
-
-    public static void No()
-    {
-        Info info = Close();
-        if (info != null && info.sendNo && info.target != null)
-        {
-            info.target.SendMessage(info.noMessage, SendMessageOptions.DontRequireReceiver);
-        }
-    }
-
-    static Info Close()
-    {
-        Info info = current;
-        current = null;
-        UITween.HideTween("InfoWindow");
-        return info;
     }
 }

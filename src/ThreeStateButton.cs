@@ -20,7 +20,7 @@ public class ThreeStateButton : MonoBehaviour
         FreshState();
     }
 
-    public void FreshState()
+    void FreshState()
     {
         if (image == null)
         {

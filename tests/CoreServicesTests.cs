@@ -67,7 +67,7 @@ public class CoreServicesTests : WorldTest
         Object.DestroyImmediate(b.gameObject);
         NotificationCenter.DefaultCenter.PostNotification(a, "Ping");
         NotificationCenter.DefaultCenter.PostNotification(b, "Note", 5);
-        Assert.Equal(1, a.pings);
+        Assert.Equal((1, 0), (a.pings, b.pings));
         Assert.Equal(5, a.note.data);
         Assert.Equal("Note", a.note.name);
     }
@@ -152,7 +152,8 @@ public class CoreServicesTests : WorldTest
         Assert.Null(Main.PlaySoundEffect("NoSuchSound"));
 
         ModeInfo.GetSington().nowModeType = ModeTypes.FreeMode2;
-        Assert.Equal(GameMode.Treasure_hunt, GameConfiguration.GetGameMode());
-        Assert.Equal(ConfigType.FreeMode.FreeWithoutMission, GameConfiguration.GetFreeMode());
+        EngineHost.Register("Tip2_FreeMode", new GameObject("Tip2_FreeMode"));
+        new GameObject().AddComponent<SetCarPositionNode>().showTip();
+        Assert.NotNull(GameObject.Find("Tip2_FreeMode(Clone)"));
     }
 }

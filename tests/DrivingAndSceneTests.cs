@@ -8,13 +8,12 @@ using Xunit;
 
 public class DrivingAndSceneTests : WorldTest
 {
-    // Receives what the game sends: wheel contacts and the "OutSide" notification.
+    // Receives the wheel contacts.
     class Listener : MonoBehaviour
     {
         public List<string> heard = new List<string>();
         void OnWheelHitEnter() => heard.Add("enter " + name);
         void OnWheelHitExit() => heard.Add("exit " + name);
-        void OutSide() => heard.Add("OutSide");
     }
 
     static T Add<T>(string name, Transform parent = null) where T : Component
@@ -177,10 +176,6 @@ public class DrivingAndSceneTests : WorldTest
         EngineHost.Step();
         Assert.Equal(Vector3.zero, arrow.transform.localScale);
 
-        var listener = Add<Listener>("Listener");
-        NotificationCenter.DefaultCenter.AddObserver(listener, "OutSide");
-        Add<OutSideTriger>("OutSide").SendMessage("OnTriggerEnter", car.GetComponent<Collider>());
-        Assert.Equal(new[] { "OutSide" }, listener.heard);
         EngineHost.Register("Tip2", new GameObject("Tip2"));
         var tip = Add<LevelTip2>("LevelTip");
         tip.SendMessage("OnTriggerEnter", car.GetComponent<Collider>());

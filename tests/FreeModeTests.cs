@@ -157,7 +157,7 @@ public class FreeModeTests : WorldTest
     }
 
     [Fact]
-    public void DrivenIntoACheckpointItIsTakenPaidAndReplaced()
+    public void DrivenIntoACheckpointItIsTakenPaidAndReplacedAndCanComeBack()
     {
         FreeModeScene("ingame");
         var random = new GameObject("Points").AddComponent<FreeModeRandomPoint>();
@@ -174,6 +174,7 @@ public class FreeModeTests : WorldTest
         Assert.Equal(10, random.usingPoins.Count(p => p.activeSelf));
         var cube = Add<BoxCollider>("ParkCube", car.transform);
         int money = Money;
+        // 15 pickups of 13 points: taken points come back and pay again.
         for (int i = 0; i < 15; i++)
         {
             var point = random.usingPoins[0];
@@ -230,35 +231,6 @@ public class FreeModeTests : WorldTest
         Assert.False(car.canControl);
         EngineHost.Run(1f);
         Assert.Single(Object.FindObjectsOfType<OilAddCanvas>());
-    }
-
-    [Fact]
-    public void APickedPointCanComeBackAndPaysAgain()
-    {
-        FreeModeScene("ingame");
-        var random = new GameObject("Points").AddComponent<FreeModeRandomPoint>();
-        random.points = new List<GameObject>();
-        random.usingPoins = new List<GameObject>();
-        random.totalPoints = 1;
-        random.changePointsNumber = 1;
-        for (int i = 0; i < 2; i++)
-        {
-            var reward = Add<GuideNodeReward>("Point" + i, random.transform);
-            reward.eatEffect = new GameObject("Effect");
-            reward.gameObject.SetActive(false);
-            random.points.Add(reward.gameObject);
-        }
-        EngineHost.Step();
-        var cube = Add<BoxCollider>("ParkCube");
-        int money = Money;
-        var first = random.usingPoins[0];
-        for (int i = 0; i < 3; i++)
-        {
-            random.usingPoins[0].SendMessage("OnTriggerEnter", cube);
-            EngineHost.Run(0.2f);
-            Assert.Equal(i % 2 == 1, first.activeSelf);
-        }
-        Assert.Equal(money + 300, Money);
     }
 
     [Fact]

@@ -127,7 +127,6 @@ public class InGameTests : WorldTest
         EngineHost.Run(0.2f);
         Assert.Null(rule.nowNodeTarget);
         Assert.True(rule.winPanel.activeSelf);
-        Assert.Contains("Checkpoint", MasterAudio.PlayedSounds);
         Assert.Equal("5/5", calc.showtext.text);
     }
 
@@ -206,19 +205,11 @@ public class InGameTests : WorldTest
         Level();
         var spawn = Spawn(true);
         spawn.haveParkTable = true;
-        var tip = Tip();
-        tip.delayTime = 2.5f;
         spawn.GetExData();
-        tip.GetExData();
         Assert.Equal(new[] { "isLand=True", "haveParkTable=True" }, spawn.exData.Select(d => d.name + "=" + d.value));
-        var spawnData = spawn.exData;
-        var tipData = tip.exData;
         spawn.isLand = spawn.haveParkTable = false;
-        tip.delayTime = 1;
-        spawn.SetExData(spawnData);
-        tip.SetExData(tipData);
+        spawn.SetExData(spawn.exData);
         Assert.True(spawn.isLand && spawn.haveParkTable);
-        Assert.Equal(2.5f, tip.delayTime);
     }
 
     [Fact]

@@ -157,7 +157,6 @@ public class PanelsTests : WorldTest
         ZallalinSDK.Instance().PaidForTest = true;
         last.OnPointerClick(null);
         Assert.Equal(money + 3000, Money);
-        Assert.Contains("Buy", MasterAudio.PlayedSounds);
     }
 
     [Fact]

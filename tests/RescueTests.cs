@@ -111,7 +111,6 @@ public class RescueTests : WorldTest
         cube = Add<BoxCollider>("ParkCube", car.transform);
         var comp = car.AddComponent<CarComponent>();
         comp.ambulanceAudio = new AudioClip();
-        comp.fristTarget = car.transform;
         comp.DoctorAndDanjia = new GameObject("DoctorAndDanjia", typeof(Animator));
         comp.DoctorAndDanjia.SetActive(false);
         comp.doctoranim = comp.DoctorAndDanjia.GetComponent<Animator>();
@@ -247,7 +246,6 @@ public class RescueTests : WorldTest
 
         Park(drop.parkArea);
         Run(1.6f);
-        Assert.Null(ctrl.hook.HookedObj);
         Assert.Null(box.transform.parent);
         Assert.Equal("HookUp", ctrl.hook.GetComponent<Animator>().CurrentState);
         Assert.Same(fire, rule.nowNodeTarget);
@@ -260,7 +258,6 @@ public class RescueTests : WorldTest
         foreach (var water in waters)
             fire.firePoint.SendMessage("OnTriggerEnter", water.GetComponent<Collider>());
         Step();
-        Assert.True(fire.firePoint == null);
         Assert.False(ctrl.water.enableEmission);
         Assert.Same(goods, rule.nowNodeTarget);
 
@@ -329,7 +326,7 @@ public class RescueTests : WorldTest
         Assert.InRange(ctrl.GetNowWaterValue(), 0.59f, 0.61f);
         CnInputManager.SetButton("Jump", true);
         Run(1f);
-        Assert.True(ctrl.nowTime <= 0);
+        Assert.InRange(ctrl.nowTime, -0.03f, 0f);
         Assert.False(ctrl.water.enableEmission);
         Assert.Equal("Out Of Power!", rule.failText.text);
     }

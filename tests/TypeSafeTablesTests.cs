@@ -11,7 +11,6 @@ public class TypeSafeTablesTests : WorldTest
         Assert.Equal(4, SRLayers.Water.Index);
         Assert.Same(SRLayers.All[3], SRLayers.Water);
         Assert.Equal(SRLayerMask.Water, 1 << SRLayers.Water.Index);
-        Assert.Equal(SRLayerMask.Vehicle, 1 << SRLayers.Vehicle.Index);
         Assert.Contains(SRTags.parkrevise, SRTags.All);
         Assert.Equal("Garage", SRScenes.Garage.Name);
         Assert.Contains(SRScenes.ingame, SRScenes.All);

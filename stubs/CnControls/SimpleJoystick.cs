@@ -6,7 +6,7 @@ namespace CnControls
 {
     public class SimpleJoystick : MonoBehaviour
     {
-        public string VerticalAxisName = "Vertical";
+        const string VerticalAxisName = "Vertical";
 
         public void OnPointerUp(PointerEventData eventData)
         {

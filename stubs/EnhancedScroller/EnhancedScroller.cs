@@ -8,26 +8,24 @@ namespace EnhancedUI.EnhancedScroller
     public class EnhancedScroller : MonoBehaviour
     {
         public IEnhancedScrollerDelegate Delegate;
-        public int visibleCellCount = 7;
+        const int visibleCellCount = 7;
         public List<EnhancedScrollerCellView> activeCellViews = new List<EnhancedScrollerCellView>();
         public event Action<int> DragEndEvent;
 
         readonly List<EnhancedScrollerCellView> recycledCellViews = new List<EnhancedScrollerCellView>();
 
         int NumberOfCells { get { return Delegate == null ? 0 : Delegate.GetNumberOfCells(this); } }
-        public int CenterDataIndex { get; private set; }
+        int centerDataIndex;
 
-        public void ReloadData(float scrollPositionFactor = 0f)
+        public void ReloadData()
         {
-            int count = NumberOfCells;
-            CenterDataIndex = count == 0 ? 0 : (int)Math.Round(Math.Clamp(scrollPositionFactor, 0f, 1f) * (count - 1));
-            ShowCells();
+            JumpToDataIndex(0);
         }
 
         public void JumpToDataIndex(int dataIndex)
         {
             int count = NumberOfCells;
-            CenterDataIndex = count == 0 ? 0 : ((dataIndex % count) + count) % count;
+            centerDataIndex = count == 0 ? 0 : ((dataIndex % count) + count) % count;
             ShowCells();
         }
 
@@ -56,7 +54,7 @@ namespace EnhancedUI.EnhancedScroller
         public void EndDragAt(int dataIndex)
         {
             JumpToDataIndex(dataIndex);
-            if (DragEndEvent != null) DragEndEvent(CenterDataIndex);
+            if (DragEndEvent != null) DragEndEvent(centerDataIndex);
         }
 
         void ShowCells()
@@ -64,7 +62,6 @@ namespace EnhancedUI.EnhancedScroller
             foreach (EnhancedScrollerCellView cellView in activeCellViews)
             {
                 if (cellView == null) continue;
-                cellView.active = false;
                 cellView.gameObject.SetActive(false);
                 recycledCellViews.Add(cellView);
             }
@@ -74,11 +71,8 @@ namespace EnhancedUI.EnhancedScroller
             int half = visibleCellCount / 2;
             for (int i = 0; i < visibleCellCount; i++)
             {
-                int dataIndex = (((CenterDataIndex - half + i) % count) + count) % count;
+                int dataIndex = (((centerDataIndex - half + i) % count) + count) % count;
                 EnhancedScrollerCellView cellView = Delegate.GetCellView(this, dataIndex, i);
-                cellView.dataIndex = dataIndex;
-                cellView.cellIndex = i;
-                cellView.active = true;
                 activeCellViews.Add(cellView);
             }
         }

@@ -1,4 +1,4 @@
-// Stand-in for EnhancedScroller's cell-view base class: one shown cell, told which data index it shows.
+// Stand-in for EnhancedScroller's cell-view base class: one shown cell.
 using UnityEngine;
 
 namespace EnhancedUI.EnhancedScroller
@@ -6,9 +6,6 @@ namespace EnhancedUI.EnhancedScroller
     public class EnhancedScrollerCellView : MonoBehaviour
     {
         public string cellIdentifier;
-        public int cellIndex;
-        public int dataIndex;
-        public bool active;
 
         public virtual void RefreshCellView() { }
     }

@@ -1,10 +1,9 @@
-// Stand-in for EnhancedScroller's data-source interface: the list control tells the scroller its cell count, sizes and cell views.
+// Stand-in for EnhancedScroller's data-source interface: the list control tells the scroller its cell count and cell views.
 namespace EnhancedUI.EnhancedScroller
 {
     public interface IEnhancedScrollerDelegate
     {
         int GetNumberOfCells(EnhancedScroller scroller);
-        float GetCellViewSize(EnhancedScroller scroller, int dataIndex);
         EnhancedScrollerCellView GetCellView(EnhancedScroller scroller, int dataIndex, int cellIndex);
     }
 }

@@ -1,15 +1,10 @@
 // Stand-in for TypeSafe's resource handles (IResource, Resource<T>, PrefabResource): a named Resources path that loads through Resources.Load and keeps what it loaded until unloaded.
-using System;
 using UnityEngine;
 
 namespace TypeSafe
 {
     public interface IResource
     {
-        string Name { get; }
-        string Path { get; }
-        Type Type { get; }
-        UnityEngine.Object Load();
         void Unload();
     }
 
@@ -19,24 +14,16 @@ namespace TypeSafe
 
         public Resource(string name, string path)
         {
-            Name = name;
             Path = path;
         }
 
-        public string Name { get; private set; }
         public string Path { get; private set; }
-        public Type Type { get { return typeof(TResource); } }
         public bool IsLoaded { get { return loaded != null; } }
 
         public TResource Load()
         {
             if (loaded == null) loaded = Resources.Load<TResource>(Path);
             return loaded;
-        }
-
-        UnityEngine.Object IResource.Load()
-        {
-            return Load();
         }
 
         public void Unload()

@@ -1,4 +1,4 @@
-// Stand-in for TypeSafe's Layer, Scene and SortingLayer entries: a project name paired with its index or id.
+// Stand-in for TypeSafe's Layer, Scene and SortingLayer entries: a project layer's name and index, a scene's name, a sorting layer.
 namespace TypeSafe
 {
     public sealed class Layer
@@ -18,22 +18,13 @@ namespace TypeSafe
         public Scene(string name, int index)
         {
             Name = name;
-            Index = index;
         }
 
         public string Name { get; private set; }
-        public int Index { get; private set; }
     }
 
     public sealed class SortingLayer
     {
-        public SortingLayer(string name, int id)
-        {
-            Name = name;
-            Id = id;
-        }
-
-        public string Name { get; private set; }
-        public int Id { get; private set; }
+        public SortingLayer(string name, int id) { }
     }
 }

@@ -1,11 +1,8 @@
-// Stand-in for Unity's BaseEventData and PointerEventData: what a pointer handler receives (made with no EventSystem).
+// Stand-in for Unity's PointerEventData: what a pointer handler receives (made with no EventSystem).
 namespace UnityEngine.EventSystems
 {
-    public class BaseEventData { }
-
-    public class PointerEventData : BaseEventData
+    public class PointerEventData
     {
-        public Vector2 position;
         public Vector2 delta;
     }
 }

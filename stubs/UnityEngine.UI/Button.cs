@@ -1,4 +1,4 @@
-// Stand-in for Unity UI's Button: onClick holds the click's listeners; a pointer click on an active, interactable button invokes it.
+// Stand-in for Unity UI's Button: onClick holds the click's listeners; a pointer click on an active, enabled button invokes it.
 using System;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
@@ -14,7 +14,7 @@ namespace UnityEngine.UI
 
         public void OnPointerClick(PointerEventData eventData)
         {
-            if (IsInteractable())
+            if (isActiveAndEnabled)
                 onClick.Invoke();
         }
     }

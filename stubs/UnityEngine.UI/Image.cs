@@ -1,4 +1,4 @@
-// Stand-in for Unity UI's Image: keeps its sprite and fill (0..1); SetNativeSize sizes it to the sprite's texture.
+// Stand-in for Unity UI's Image: keeps its sprite and fill (0..1); there is no layout, so SetNativeSize changes nothing.
 namespace UnityEngine.UI
 {
     public class Image : Graphic
@@ -8,10 +8,6 @@ namespace UnityEngine.UI
 
         public float fillAmount { get => m_FillAmount; set => m_FillAmount = Mathf.Clamp01(value); }
 
-        public void SetNativeSize()
-        {
-            if (sprite != null && sprite.texture != null && transform is RectTransform rect)
-                rect.sizeDelta = new Vector2(sprite.texture.width, sprite.texture.height);
-        }
+        public void SetNativeSize() { }
     }
 }

@@ -1,9 +1,8 @@
-// Stand-in for Unity UI's Text: keeps the text shown and its font size.
+// Stand-in for Unity UI's Text: keeps the text shown.
 namespace UnityEngine.UI
 {
     public class Text : Graphic
     {
         public string text = "";
-        public int fontSize = 14;
     }
 }

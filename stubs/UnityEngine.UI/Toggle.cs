@@ -1,4 +1,4 @@
-// Stand-in for Unity UI's Toggle: isOn, with onValueChanged invoked when it changes; a pointer click on an active, interactable toggle flips it.
+// Stand-in for Unity UI's Toggle: isOn, with onValueChanged invoked when it changes; a pointer click on an active, enabled toggle flips it.
 using System;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
@@ -27,7 +27,7 @@ namespace UnityEngine.UI
 
         public void OnPointerClick(PointerEventData eventData)
         {
-            if (IsInteractable())
+            if (isActiveAndEnabled)
                 isOn = !isOn;
         }
     }

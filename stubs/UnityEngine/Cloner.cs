@@ -40,7 +40,6 @@ namespace UnityEngine
             if (s.transform.GetType() != typeof(Transform)) d.AddComponent(s.transform.GetType());
             d.active = s.active;
             d.tag = s.tag;
-            d.layer = s.layer;
             map[s] = d;
             map[s.transform] = d.transform;
             pairs.Add((s.transform, d.transform));

@@ -32,7 +32,7 @@ namespace UnityEngine
                 if (!c.started && IsLive(c)) { c.started = true; Call(c, "Start"); }
             fixedTime += Time.deltaTime;
             Time.inFixed = true;
-            for (; Time.fixedDeltaTime > 0 && fixedTime >= Time.fixedDeltaTime - Eps; fixedTime -= Time.fixedDeltaTime)
+            for (; fixedTime >= Time.fixedDeltaTime - Eps; fixedTime -= Time.fixedDeltaTime)
                 foreach (var c in live) if (c.started && IsLive(c)) Call(c, "FixedUpdate");
             Time.inFixed = false;
             foreach (var c in live) if (c.started && IsLive(c)) Call(c, "Update");

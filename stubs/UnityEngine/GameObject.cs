@@ -1,4 +1,4 @@
-// Stand-in for Unity's GameObject: name, active state, tag, layer, components (Get/Add with RequireComponent) and SendMessage.
+// Stand-in for Unity's GameObject: name, active state, tag, components (Get/Add with RequireComponent) and SendMessage.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -24,8 +24,6 @@ namespace UnityEngine
         public Transform transform => (Transform)components[0];
         public GameObject gameObject => this;
         public string tag { get; set; } = "Untagged";
-        public int layer { get; set; }
-        public bool CompareTag(string tag) => this.tag == tag;
 
         public bool activeSelf => active;
         public bool activeInHierarchy => active && (transform.parentT is null || transform.parentT.gameObject.activeInHierarchy);
@@ -86,7 +84,6 @@ namespace UnityEngine
             return c;
         }
 
-        public void SendMessage(string methodName) => SendMessage(methodName, null, SendMessageOptions.RequireReceiver);
         public void SendMessage(string methodName, SendMessageOptions options) => SendMessage(methodName, null, options);
         public void SendMessage(string methodName, object value) => SendMessage(methodName, value, SendMessageOptions.RequireReceiver);
         public void SendMessage(string methodName, object value, SendMessageOptions options)

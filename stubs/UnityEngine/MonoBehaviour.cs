@@ -7,7 +7,6 @@ namespace UnityEngine
     {
         public void Invoke(string methodName, float time) => EngineHost.invokes.Add(new EngineHost.Invocation { owner = this, method = methodName, due = Time.t + time, rate = -1 });
         public void InvokeRepeating(string methodName, float time, float repeatRate) => EngineHost.invokes.Add(new EngineHost.Invocation { owner = this, method = methodName, due = Time.t + time, rate = repeatRate });
-        public void CancelInvoke() => EngineHost.invokes.RemoveAll(i => i.owner == (object)this);
         public void CancelInvoke(string methodName) => EngineHost.invokes.RemoveAll(i => i.owner == (object)this && i.method == methodName);
 
         public Coroutine StartCoroutine(IEnumerator routine)

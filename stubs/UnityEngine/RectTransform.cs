@@ -1,10 +1,8 @@
-// Stand-in for Unity's RectTransform: a Transform for UI; anchoredPosition is the local x/y, sizeDelta is kept.
+// Stand-in for Unity's RectTransform: a Transform for UI; anchoredPosition is the local x/y.
 namespace UnityEngine
 {
     public class RectTransform : Transform
     {
-        public Vector2 sizeDelta;
-
         public Vector2 anchoredPosition
         {
             get => new Vector2(lp.x, lp.y);

@@ -13,8 +13,7 @@ namespace UnityEngine
         public static float deltaTime => inFixed ? fixedDeltaTime : dt;
         public static float unscaledDeltaTime => udt;
         public static float timeScale { get => scale; set => scale = Math.Max(0, value); }
-        public static float fixedDeltaTime { get; set; } = 0.02f;
-        public static float unscaledTime => (float)ut;
+        public static float fixedDeltaTime => 0.02f;
         public static int frameCount { get; private set; }
 
         internal static void Advance(float step)
@@ -31,7 +30,6 @@ namespace UnityEngine
             t = ut = 0;
             dt = udt = 0;
             scale = 1;
-            fixedDeltaTime = 0.02f;
             frameCount = 0;
             inFixed = false;
         }

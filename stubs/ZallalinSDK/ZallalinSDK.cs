@@ -8,11 +8,10 @@ public class ZallalinSDK
 
     public bool PaidForTest;
     public readonly List<string> billedKeys = new List<string>();
-    public int rewardAdsWatched;
     public bool bannerClosedAllTheTime;
     public bool houseAdClosedAllTheTime;
     public bool interstitialClosedAllTheTime;
-    bool interstitialOpen;
+    public bool isAdmobInterstitialOpen;
 
     static ZallalinSDK()
     {
@@ -25,12 +24,6 @@ public class ZallalinSDK
         return instance;
     }
 
-    public bool isAdmobInterstitialOpen
-    {
-        get { return interstitialOpen; }
-        set { interstitialOpen = value && !interstitialClosedAllTheTime; }
-    }
-
     public void BillItem(ZallalinComponent target, string key)
     {
         billedKeys.Add(key);
@@ -39,7 +32,6 @@ public class ZallalinSDK
 
     public void WatchRewardAd(ZallalinComponent target)
     {
-        rewardAdsWatched++;
         target.OnRewardAdCompleted();
     }
 
@@ -56,6 +48,6 @@ public class ZallalinSDK
     public void CloseAdMobeInterstitialAllTheTime()
     {
         interstitialClosedAllTheTime = true;
-        interstitialOpen = false;
+        isAdmobInterstitialOpen = false;
     }
 }

@@ -11,9 +11,6 @@ namespace milaTor.Widget
 		{
 		}
 
-		/// <summary>
-		/// Called from each panel's OnDestroy, so a panel destroyed by a scene change leaves the stack.
-		/// </summary>
 		public void DestroyWidget()
 		{
 			WidgetManager.Leave(this);

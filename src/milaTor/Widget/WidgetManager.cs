@@ -31,9 +31,6 @@ namespace milaTor.Widget
 			get { return stack.Count; }
 		}
 
-		/// <summary>
-		/// A panel already on the stack is moved to the top instead of loaded again.
-		/// </summary>
 		public Widget Push(WidgetName id, bool isPlayHideTween, bool lastActive = false, bool lastInteractive = false, bool firstChild = false, bool isPlayShowTween = true)
 		{
 			Widget widget = GetWidget(id);
@@ -124,9 +121,6 @@ namespace milaTor.Widget
 			widget.OnShow.Invoke();
 		}
 
-		/// <summary>
-		/// With isPlayHideTween the panel slides out first, then is deactivated or destroyed.
-		/// </summary>
 		void Hide(Widget widget, bool isPlayHideTween, bool destroy)
 		{
 			widget.OnHide.Invoke();

@@ -3,8 +3,6 @@ namespace UnityEngine
 {
     public class Collision
     {
-        public Collision() { }
-
         public Collision(Collider collider, Vector3 relativeVelocity = default(Vector3))
         {
             this.collider = collider;
@@ -13,8 +11,5 @@ namespace UnityEngine
 
         public Collider collider { get; private set; }
         public Vector3 relativeVelocity { get; private set; }
-        public GameObject gameObject => collider != null ? collider.gameObject : null;
-        public Transform transform => collider != null ? collider.transform : null;
-        public Rigidbody rigidbody => collider != null ? collider.GetComponentInParent<Rigidbody>() : null;
     }
 }

@@ -1,10 +1,9 @@
-// Stand-in for Unity's Light: keeps its colour, intensity and range; lights nothing.
+// Stand-in for Unity's Light: keeps its colour and intensity; lights nothing.
 namespace UnityEngine
 {
     public class Light : Behaviour
     {
         public Color color = Color.white;
         public float intensity = 1f;
-        public float range = 10f;
     }
 }
