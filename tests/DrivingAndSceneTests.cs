@@ -16,13 +16,6 @@ public class DrivingAndSceneTests : WorldTest
         void OnWheelHitExit() => heard.Add("exit " + name);
     }
 
-    static T Add<T>(string name, Transform parent = null) where T : Component
-    {
-        var go = new GameObject(name);
-        go.transform.SetParent(parent);
-        return go.AddComponent<T>();
-    }
-
     static void Near(Vector3 expected, Vector3 actual) => Assert.True((expected - actual).magnitude < 0.01f, expected + " != " + actual);
 
     static Collider Player() => new GameObject("car") { tag = "Player" }.AddComponent<BoxCollider>();

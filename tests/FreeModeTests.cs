@@ -9,13 +9,6 @@ public class FreeModeTests : WorldTest
 {
     RCCCarControllerV2 car;
 
-    static T Add<T>(string name, Transform parent = null) where T : Component
-    {
-        var go = new GameObject(name);
-        go.transform.SetParent(parent);
-        return go.AddComponent<T>();
-    }
-
     static GameObject Obj(string name, Transform parent) => Add<Transform>(name, parent).gameObject;
 
     static OilData Oil => ModeInfo.GetSington().nowModeData.oilData;

@@ -11,13 +11,6 @@ public class InGameTests : WorldTest
     IngameMission mission;
     NodeCalculate calc;
 
-    static T Add<T>(string name, Transform parent = null) where T : Component
-    {
-        var go = new GameObject(name);
-        go.transform.SetParent(parent);
-        return go.AddComponent<T>();
-    }
-
     // The level scene: its cameras, the rule, the driving change, the progress text and an empty
     // mission; the saved car and helicopter are registered as blank prefabs.
     void Level()

@@ -13,13 +13,6 @@ public class RescueTests : WorldTest
     HelicopterCtrl ctrl;
     Collider cube;
 
-    static T Add<T>(string name, Transform parent = null) where T : Component
-    {
-        var go = new GameObject(name);
-        go.transform.SetParent(parent);
-        return go.AddComponent<T>();
-    }
-
     static Transform Point(string name, Vector3 at = default, Transform parent = null)
     {
         var t = new GameObject(name).transform;
