@@ -14,7 +14,7 @@ public class AutoRevisePos : MonoBehaviour {
 
     public void StartRevise()
     {
-        parkpos = GameObject.FindGameObjectsWithTag(SRTags.parkrevise);
+        parkpos = GameObject.FindGameObjectsWithTag("parkrevise");
         if (parkpos.Length > 0)
             AutoResvise();
     }

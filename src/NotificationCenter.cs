@@ -32,7 +32,7 @@ public class NotificationCenter : MonoBehaviour
         }
     }
 
-    public void PostNotification(Component sender, string name, object data = null)
+    public void PostNotification(Component sender, string name)
     {
         List<Component> observers;
         if (!notifications.TryGetValue(name, out observers))
@@ -40,7 +40,7 @@ public class NotificationCenter : MonoBehaviour
             return;
         }
         observers.RemoveAll(observer => observer == null);
-        Notification note = new Notification(sender, name, data);
+        Notification note = new Notification(sender, name);
         // A copy, as an observer's method may add or post in turn.
         foreach (Component observer in observers.ToArray())
         {
@@ -62,13 +62,11 @@ public class NotificationCenter : MonoBehaviour
     {
         public Component sender;
         public string name;
-        public object data;
 
-        public Notification(Component sender, string name, object data)
+        public Notification(Component sender, string name)
         {
             this.sender = sender;
             this.name = name;
-            this.data = data;
         }
     }
 }

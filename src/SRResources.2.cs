@@ -133,9 +133,6 @@ new TypeSafe.Resource<UnityEngine.AudioClip>(@"hello","German/hello")});
 		private static System.Collections.Generic.IList<TypeSafe.IResource>
 			__ts_internal_recursiveLookupCache = null;
 
-		private Multiple_Cell_Type_Demo() {
-		}
-
 		static
 		Multiple_Cell_Type_Demo() {
 			__ts_internal_resources = new System.Collections.ObjectModel.ReadOnlyCollection<TypeSafe.IResource>(new TypeSafe.IResource[0]);
@@ -155,9 +152,6 @@ new TypeSafe.Resource<UnityEngine.AudioClip>(@"hello","German/hello")});
 
 			private static System.Collections.Generic.IList<TypeSafe.IResource>
 				__ts_internal_recursiveLookupCache = null;
-
-			private Materials() {
-			}
 
 			static
 			Materials() {
@@ -181,14 +175,6 @@ new TypeSafe.Resource<UnityEngine.AudioClip>(@"hello","German/hello")});
 				tsInternal.AddRange(GetContents());
 				__ts_internal_recursiveLookupCache = tsInternal;
 				return __ts_internal_recursiveLookupCache;
-			}
-
-			public static
-			System.Collections.Generic.List<TypeSafe.Resource<TResource>>
-			GetContents<TResource>()
-			where TResource : UnityEngine.Object {
-				return TypeSafeUtil.GetResourcesOfType<TResource>(
-					GetContents());
 			}
 		}
 	}
@@ -218,32 +204,6 @@ new TypeSafe.Resource<UnityEngine.AudioClip>(@"hello","German/hello")});
 				__ts_internal_recursiveLookupCache = tsInternal;
 				return __ts_internal_recursiveLookupCache;
 			}
-
-			public static
-			System.Collections.Generic.List<TypeSafe.Resource<TResource>>
-			GetContents<TResource>()
-			where TResource : UnityEngine.Object {
-				return TypeSafeUtil.GetResourcesOfType<TResource>(
-					GetContents());
-			}
-
-			public static System.Collections
-				.Generic.List<TypeSafe.Resource<TResource>>
-			GetContentsRecursive<TResource>()
-			where TResource : UnityEngine.Object {
-				return TypeSafeUtil.GetResourcesOfType<TResource>(
-					GetContentsRecursive());
-			}
-
-			public static
-			void
-			UnloadAll() {
-				TypeSafeUtil.UnloadAll(GetContents());
-			}
-
-			void UnloadAllRecursive() {
-				TypeSafeUtil.UnloadAll(GetContentsRecursive());
-			}
 		}
 
 		public sealed partial class uteUI {
@@ -252,9 +212,6 @@ new TypeSafe.Resource<UnityEngine.AudioClip>(@"hello","German/hello")});
 
 			private static System.Collections.Generic.IList<TypeSafe.IResource>
 				__ts_internal_recursiveLookupCache = null;
-
-			private uteUI() {
-			}
 
 			static
 			uteUI() {
@@ -278,32 +235,6 @@ new TypeSafe.Resource<UnityEngine.AudioClip>(@"hello","German/hello")});
 				tsInternal.AddRange(GetContents());
 				__ts_internal_recursiveLookupCache = tsInternal;
 				return __ts_internal_recursiveLookupCache;
-			}
-
-			public static
-			System.Collections.Generic.List<TypeSafe.Resource<TResource>>
-			GetContents<TResource>()
-			where TResource : UnityEngine.Object {
-				return TypeSafeUtil.GetResourcesOfType<TResource>(
-					GetContents());
-			}
-
-			public static System.Collections
-				.Generic.List<TypeSafe.Resource<TResource>>
-			GetContentsRecursive<TResource>()
-			where TResource : UnityEngine.Object {
-				return TypeSafeUtil.GetResourcesOfType<TResource>(
-					GetContentsRecursive());
-			}
-
-			public static
-			void
-			UnloadAll() {
-				TypeSafeUtil.UnloadAll(GetContents());
-			}
-
-			void UnloadAllRecursive() {
-				TypeSafeUtil.UnloadAll(GetContentsRecursive());
 			}
 		}
 	}

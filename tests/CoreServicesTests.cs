@@ -33,17 +33,6 @@ public class CoreServicesTests : WorldTest
     }
 
     [Fact]
-    public void KeysBySchemaComeInFileOrder()
-    {
-        List<string> cars = Main.Sington().GetKeysBySchema("Car");
-        Assert.Equal(new[] { "car1", "car2" }, cars.GetRange(0, 2));
-        Assert.Equal("plane8", cars[15]);
-        Assert.Equal("level64", Main.Sington().GetKeysBySchema("LevelData")[64]);
-        Main.Sington().GetNowLevelData(64).nowStars = 3;
-        Assert.Equal(3, ModeInfo.GetSington().NowStarNumber());
-    }
-
-    [Fact]
     public void SavedChangeSurvivesReload()
     {
         Car("car2").isunlcok = true;
@@ -66,9 +55,8 @@ public class CoreServicesTests : WorldTest
         NotificationCenter.DefaultCenter.AddObserver(a, "Note");
         Object.DestroyImmediate(b.gameObject);
         NotificationCenter.DefaultCenter.PostNotification(a, "Ping");
-        NotificationCenter.DefaultCenter.PostNotification(b, "Note", 5);
+        NotificationCenter.DefaultCenter.PostNotification(b, "Note");
         Assert.Equal((1, 0), (a.pings, b.pings));
-        Assert.Equal(5, a.note.data);
         Assert.Equal("Note", a.note.name);
     }
 

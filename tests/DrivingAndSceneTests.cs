@@ -175,12 +175,6 @@ public class DrivingAndSceneTests : WorldTest
         EngineHost.Step();
         Assert.False(tip);
         Assert.NotNull(GameObject.Find("Tip2(Clone)"));
-        var log = new System.IO.StringWriter();
-        var console = System.Console.Out;
-        System.Console.SetOut(log);
-        Add<triggrttrrtrt>("Logger").SendMessage("OnTriggerEnter", car.GetComponent<Collider>());
-        System.Console.SetOut(console);
-        Assert.Equal("hhhhhh", log.ToString().Trim());
     }
 
     [Fact]

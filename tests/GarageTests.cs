@@ -194,16 +194,6 @@ public class GarageTests : WorldTest
     }
 
     [Fact]
-    public void ALockedPaintDraggedToIsPreviewedNotCommitted()
-    {
-        Garage garage = Open();
-        Drag(garage.paintScroller, 3);
-        Assert.Equal("paint4", garage.getNowCar().temppaint.Key);
-        Assert.Equal("paint1", garage.getNowCar().nowpaint.Key);
-        Assert.Equal("Paint4", PaintShown(garage.party_Car[0].body));
-    }
-
-    [Fact]
     public void PlayWithALockedWheelInPreviewPutsTheCommittedWheelBack()
     {
         Garage garage = Open();

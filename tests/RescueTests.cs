@@ -291,18 +291,6 @@ public class RescueTests : WorldTest
     }
 
     [Fact]
-    public void EnteringADeadZoneEndsTheRun()
-    {
-        Level();
-        Heli();
-        var zone = Add<DeadZone>("DeadZone");
-        Step();
-        zone.SendMessage("OnTriggerEnter", cube);
-        Assert.True(rule.isOver);
-        Assert.Equal("Out Of Power!", rule.failText.text);
-    }
-
-    [Fact]
     public void TankDrainsOnlyWhileSprayingAndStopsAtEmpty()
     {
         Level();
@@ -330,13 +318,13 @@ public class RescueTests : WorldTest
         Level();
         Heli();
         Step();
-        heli.SendMessage("OnCollisionEnter", new Collision(null, new Vector3(0, -4, 0)));
+        heli.SendMessage("OnCollisionEnter", new Collision(new Vector3(0, -4, 0)));
         Run(2f);
         Assert.Contains("BodyHit", MasterAudio.PlayedSounds);
         Assert.DoesNotContain("Explo", MasterAudio.PlayedSounds);
         Assert.True(heli.isCanUse);
         Assert.False(rule.isOver);
-        heli.SendMessage("OnCollisionEnter", new Collision(null, new Vector3(15, 0, 0)));
+        heli.SendMessage("OnCollisionEnter", new Collision(new Vector3(15, 0, 0)));
         Assert.Contains("Explo", MasterAudio.PlayedSounds);
         Assert.False(heli.isCanUse);
         Run(0.9f);

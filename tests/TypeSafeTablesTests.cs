@@ -19,18 +19,6 @@ public class TypeSafeTablesTests : WorldTest
     }
 
     [Fact]
-    public void ResourceFoldersLoadTheirEntriesAndUnloadThem()
-    {
-        GameObject shop = new GameObject("ShopPanel");
-        EngineHost.Register("UIPrefabs/ShopPanel", shop);
-        Assert.Same(shop, SRResources.UIPrefabs.ShopPanel.Load());
-        Assert.Contains(SRResources.UIPrefabs.ShopPanel, SRResources.UIPrefabs.GetContents());
-        Assert.True(SRResources.UIPrefabs.ShopPanel.IsLoaded);
-        SRResources.UIPrefabs.UnloadAll();
-        Assert.False(SRResources.UIPrefabs.ShopPanel.IsLoaded);
-    }
-
-    [Fact]
     public void RecursiveContentsHoldOwnAndSubfolderEntries()
     {
         var all = SRResources.uteForEditor.GetContentsRecursive();

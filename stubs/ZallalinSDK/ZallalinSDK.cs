@@ -10,7 +10,6 @@ public class ZallalinSDK
     public readonly List<string> billedKeys = new List<string>();
     public bool bannerClosedAllTheTime;
     public bool houseAdClosedAllTheTime;
-    public bool interstitialClosedAllTheTime;
     public bool isAdmobInterstitialOpen;
 
     static ZallalinSDK()
@@ -47,7 +46,6 @@ public class ZallalinSDK
 
     public void CloseAdMobeInterstitialAllTheTime()
     {
-        interstitialClosedAllTheTime = true;
         isAdmobInterstitialOpen = false;
     }
 }

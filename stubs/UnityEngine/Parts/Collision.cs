@@ -1,15 +1,13 @@
-// Stand-in for Unity's Collision: what an OnCollisionEnter/Stay/Exit message carries; the host builds it for the other collider.
+// Stand-in for Unity's Collision: what an OnCollisionEnter message carries, the relative velocity the host gives.
 namespace UnityEngine
 {
     public class Collision
     {
-        public Collision(Collider collider, Vector3 relativeVelocity = default(Vector3))
+        public Collision(Vector3 relativeVelocity)
         {
-            this.collider = collider;
             this.relativeVelocity = relativeVelocity;
         }
 
-        public Collider collider { get; private set; }
         public Vector3 relativeVelocity { get; private set; }
     }
 }
