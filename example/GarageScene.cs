@@ -56,6 +56,7 @@ public static class GarageScene
         garage.upgradePropertyDisplayer = new[] { levelDisplayer };
 
         garage.changeCarToggle = Make<Toggle>("changeCarToggle", t);
+        garage.changeCarToggle.isOn = true;
         garage.changeCarToggle.onValueChanged.AddListener(isOn => garage.OnChangeCar());
         garage.paintButton = StateButton("paintButton", t);
         garage.wheelButton = StateButton("wheelButton", t);

@@ -14,12 +14,12 @@ public static class Program
 
         garage.changeCarToggle.OnPointerClick(new PointerEventData());
         EngineHost.Step();
-        Print("Switched to helicopters");
+        Print("Switched to cars");
 
         garage.changeCarToggle.OnPointerClick(new PointerEventData());
         garage.buyCarScroller.EndDragAt(1);
         EngineHost.Step();
-        Print("Switched to cars, dragged to the next one");
+        Print("Switched to helicopters, dragged to the next one");
 
         garage.cashBuyCarButton.OnPointerClick(new PointerEventData());
         EngineHost.Step();

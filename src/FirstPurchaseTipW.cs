@@ -66,5 +66,11 @@ public class FirstPurchaseTipW : ItemsTipW
         cars[15].isunlcok = true;
         // Lets listeners of "FreashPage" redraw after money and unlock change.
         NotificationCenter.DefaultCenter.PostNotification(this, "FreashPage");
+        if (FirstPurchaseSingleton.instance != null && FirstPurchaseSingleton.instance.actionAfterFirstRewardTip != null)
+        {
+            Action action = FirstPurchaseSingleton.instance.actionAfterFirstRewardTip;
+            FirstPurchaseSingleton.instance.actionAfterFirstRewardTip = null;
+            action();
+        }
     }
 }

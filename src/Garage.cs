@@ -158,10 +158,9 @@ public class Garage:ZallalinComponent
         {
             nowCarType = CarType.Plane;
         }
-        // Start from the car list so that OnChangeCar's first pass stores this index into the slot
-        // for the type it leaves.
-        nowCar = nowCar_Car;
-        cars = cars_Car;
+        // Start from the list of nowCarType, so that OnChangeCar's first pass checks and stores the
+        // index of the list it shows.
+        ChangeCarShow();
         OnChangeCar();
     }
 
@@ -196,8 +195,8 @@ public class Garage:ZallalinComponent
         checkUnlockCar();
         Debug.Log(" Pre " + nowCar_Car + " --> " + nowCar_Plane + " --> " + nowCar + " --> Time " + Time.time);
         // The toggle being on means plane mode. Each branch first stores nowCar into the slot of
-        // the type being left, then loads the other type's index. ChangeCarShow below re-reads
-        // nowCar from those slots, so the save must happen first.
+        // the type being left when the shown list is that type's, then loads the other type's
+        // index. ChangeCarShow below re-reads nowCar from those slots, so the save must happen first.
         if (changeCarToggle.isOn)
         {
             nowCarType = CarType.Plane;
@@ -206,7 +205,8 @@ public class Garage:ZallalinComponent
             CarTouchRota_Plane.canRota = true;
             UITween.HideTween("BottomPanel");
             UITween.ShowTween("ButtonSwitch");
-            nowCar_Car = nowCar;
+            if (cars == cars_Car)
+                nowCar_Car = nowCar;
             nowCar = nowCar_Plane;
             garageButtonImages[0].sprite = garageButtonSprites[1];
             garageButtonImages[1].sprite = garageButtonSprites[3];
@@ -220,7 +220,8 @@ public class Garage:ZallalinComponent
             CarTouchRota_Plane.canRota = false;
             UITween.HideTween("BottomPanel");
             UITween.HideTween("ButtonSwitch");
-            nowCar_Plane = nowCar;
+            if (cars == cars_Plane)
+                nowCar_Plane = nowCar;
             nowCar = nowCar_Car;
             garageButtonImages[0].sprite = garageButtonSprites[0];
             garageButtonImages[1].sprite = garageButtonSprites[2];

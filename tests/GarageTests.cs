@@ -10,11 +10,21 @@ public class GarageTests : WorldTest
 {
     static GDEUserDataData User => Main.Sington().GetUserData();
 
+    /// <summary>
+    /// The garage opened in level mode, switched from the helicopters it opens on to the cars.
+    /// </summary>
     static Garage Open()
     {
         Garage garage = GarageScene.Build();
         EngineHost.Run(0.2f);
+        Switch(garage);
         return garage;
+    }
+
+    static void Switch(Garage garage)
+    {
+        garage.changeCarToggle.OnPointerClick(new PointerEventData());
+        EngineHost.Step();
     }
 
     static void Click(Button button)
@@ -76,6 +86,26 @@ public class GarageTests : WorldTest
         Assert.Equal(0.49f, garage.speedLevel.value, 3);
         Assert.Equal(26f / 60f, garage.handlLevel.value, 3);
         Assert.Equal(0f, garage.busSpace_Car.localEulerAngles.y, 1);
+    }
+
+    [Fact]
+    public void SavedCarAndHelicopterWithDifferentIndexesStayShownAndSavedThroughOpeningAndSwitching()
+    {
+        foreach (string key in new[] { "car3", "plane2" })
+        {
+            GDECarData saved;
+            GDEDataManager.DataDictionary.TryGetCustom(key, out saved);
+            saved.isunlcok = true;
+        }
+        (User.nowCar, User.nowPlane) = ("car3", "plane2");
+        Garage garage = GarageScene.Build();
+        EngineHost.Run(0.2f);
+        Assert.Equal("plane2", garage.getNowCar().Key);
+        Switch(garage);
+        Assert.Equal("car3", garage.getNowCar().Key);
+        Switch(garage);
+        Assert.Equal("plane2", garage.getNowCar().Key);
+        Assert.Equal(("car3", "plane2"), (User.nowCar, User.nowPlane));
     }
 
     [Fact]

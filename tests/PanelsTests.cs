@@ -214,6 +214,22 @@ public class PanelsTests : WorldTest
     }
 
     [Fact]
+    public void APaidRemoveAdsPressBeforeTheGiftShowsItsTipOnceAfterTheGiftTipHasPaid()
+    {
+        UsdRemoveADButton button = RemoveAdButton();
+        ZallalinSDK.Instance().PaidForTest = true;
+        button.OnPointerUp(null);
+        EngineHost.Run(0.6f);
+        Assert.Equal(0, Stack.nowStackSize);
+        Tip(Make<PageWatcher>("Garage"));
+        EngineHost.Run(7.1f);
+        Assert.IsType<RemoveAdTipW>(Stack.GetTopWidget());
+        Stack.Pop(true);
+        EngineHost.Run(1f);
+        Assert.Equal(0, Stack.nowStackSize);
+    }
+
+    [Fact]
     public void RemoveAdPanelAndSocialButtonsShowAndHideTheirTweens()
     {
         UITween panel = Tween("RemoveAdPanel"), social = Tween("SocialButton");
@@ -298,6 +314,21 @@ public class PanelsTests : WorldTest
         Assert.True(settingTween.isShow);
         Click(bar.settingButton._button);
         Assert.False(Stack.nowStackSize > 0 || bar.settingButton.choosed || settingTween.isShow);
+    }
+
+    [Fact]
+    public void ASettingsPanelCopiedFromItsPrefabHidesItsTweenWhenBackClosesIt()
+    {
+        TopBarW bar = Bar();
+        SettingPanelW prefab = Prefab<SettingPanelW>("SettingPanel");
+        ((Widget)prefab).OnHide.AddListener(prefab.OnHide);
+        UITween settingTween = Tween("SettingButton");
+        UITween.SetTweenTarget("SettingButton");
+        MainBackButton back = Back();
+        Click(bar.settingButton._button);
+        Assert.True(settingTween.isShow);
+        Click(back.backButton);
+        Assert.False(settingTween.isShow);
     }
 
     [Fact]

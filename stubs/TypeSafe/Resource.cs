@@ -1,4 +1,4 @@
-// Stand-in for TypeSafe's resource handles (IResource, Resource<T>, PrefabResource): a named Resources path that loads through Resources.Load and keeps what it loaded until unloaded.
+// Stand-in for TypeSafe's resource handles (IResource, Resource<T>, PrefabResource): a named Resources path that loads through Resources.Load and keeps what it loaded until unloaded or the world is reset.
 using UnityEngine;
 
 namespace TypeSafe
@@ -15,10 +15,10 @@ namespace TypeSafe
         public Resource(string name, string path)
         {
             Path = path;
+            EngineHost.Cleared += Unload;
         }
 
         public string Path { get; private set; }
-        public bool IsLoaded { get { return loaded != null; } }
 
         public TResource Load()
         {

@@ -1,4 +1,4 @@
-// Stand-in for Unity's Instantiate copying: clones a GameObject hierarchy with its components' field values, remapping inner references.
+// Stand-in for Unity's Instantiate copying: clones a GameObject hierarchy with its components' field values and event listeners, remapping inner references.
 #pragma warning disable SYSLIB0050
 using System;
 using System.Collections;
@@ -74,6 +74,22 @@ namespace UnityEngine
             return false;
         }
 
+        // Listeners are kept, each pointed at the copy when its target is an object of the copied hierarchy.
+        static object CopyEvent(object v, Dictionary<object, object> map)
+        {
+            var n = Activator.CreateInstance(v.GetType(), true);
+            map[v] = n;
+            for (var t = v.GetType(); t != null; t = t.BaseType)
+                foreach (var f in t.GetFields(Fields))
+                    if (f.GetValue(v) is IList calls)
+                    {
+                        var copy = (IList)f.GetValue(n);
+                        foreach (Delegate call in calls)
+                            copy.Add(call.Target is not null && map.TryGetValue(call.Target, out var target) ? Delegate.CreateDelegate(call.GetType(), target, call.Method) : call);
+                    }
+            return n;
+        }
+
         static bool Copy(object v, Dictionary<object, object> map, out object r)
         {
             r = v;
@@ -83,7 +99,7 @@ namespace UnityEngine
             if (map.TryGetValue(v, out var seen)) { r = seen; return true; }
             if (v is Object || t.IsValueType) return true;
             if (v is Delegate) return false;
-            if (IsUnityEvent(t)) { r = Activator.CreateInstance(t, true); return true; }
+            if (IsUnityEvent(t)) { r = CopyEvent(v, map); return true; }
             if (t.IsArray)
             {
                 var a = (Array)v;
