@@ -100,6 +100,8 @@ public static class GarageScene
         {
             levelSelect.levelPoints[i] = Make<RectTransform>("level" + (i + 1), levelSelect.map);
             levelSelect.levelPoints[i].anchoredPosition = new Vector2(0, 300 * i);
+            int level = i + 1;
+            levelSelect.levelPoints[i].gameObject.AddComponent<Button>().onClick.AddListener(() => levelSelect.PlayLevel(level));
         }
 
         root.SetActive(true);

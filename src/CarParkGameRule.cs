@@ -194,10 +194,30 @@ public class CarParkGameRule : MonoBehaviour
             return;
         }
         EndRun();
+        if (!ModeInfo.GetSington().IsInFreeMode())
+        {
+            RecordLevel();
+        }
         if (winPanel != null)
         {
             winPanel.SetActive(true);
         }
+    }
+
+    /// <summary>
+    /// A won level keeps its best stars, from the share of its time left, and the next level
+    /// becomes the current one.
+    /// </summary>
+    void RecordLevel()
+    {
+        GameDataEditor.GDEUserDataData user = Main.Sington().GetUserData();
+        GameDataEditor.GDELevelDataData level = Main.Sington().GetNowLevelData(user.nowlevel);
+        int stars = remainTime > levelTime * 2 / 3 ? 3 : remainTime > levelTime / 3 ? 2 : 1;
+        if (stars > level.nowStars)
+        {
+            level.nowStars = stars;
+        }
+        user.nowlevel = Mathf.Min(user.nowlevel + 1, Main.Sington().GetKeysBySchema("LevelData").Count - 1);
     }
 
     public void ShowFail(string reason)

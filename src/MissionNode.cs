@@ -25,10 +25,18 @@ public class MissionNode : MonoBehaviour
         enabled = false;
     }
 
+    /// <summary>
+    /// A checkpoint crossed before its turn can be taken again now.
+    /// </summary>
     public virtual void MissionStart()
     {
         isActive = true;
         enabled = true;
+        GuideNodeReward reward = GetComponent<GuideNodeReward>();
+        if (reward != null)
+        {
+            reward.doOnce = true;
+        }
     }
 
     /// <summary>

@@ -193,6 +193,20 @@ public class GarageTests : WorldTest
     }
 
     [Fact]
+    public void AnOpenLevelPointPlaysItsLevelAndAClosedOneDoesNothing()
+    {
+        Application.LoadLevel("Garage");
+        Open();
+        Click("PlayButton");
+        Click("level3");
+        Assert.Equal((1, "Garage"), (User.nowlevel, Application.loadedLevelName));
+        Main.Sington().GetNowLevelData(2).nowStars = 1;
+        Click("level3");
+        EngineHost.Step();
+        Assert.Equal((3, "ingame"), (User.nowlevel, Application.loadedLevelName));
+    }
+
+    [Fact]
     public void OpeningShowsTheDailyPanelOnceADayAndEachTipOnce()
     {
         Open();

@@ -205,10 +205,59 @@ public class InGameTests : WorldTest
         Assert.True(spawn.isLand && spawn.haveParkTable);
     }
 
+    static GameDataEditor.GDEUserDataData User => Main.Sington().GetUserData();
+
+    static int Stars(int level) => Main.Sington().GetNowLevelData(level).nowStars;
+
+    [Fact]
+    public void AWinRecordsStarsByTheTimeLeftKeepsABetterScoreAndMovesTheLevelOn()
+    {
+        Level();
+        EngineHost.Step();
+        User.nowlevel = 3;
+        rule.remainTime = 250;
+        rule.ShowWin();
+        Assert.Equal((3, 4), (Stars(3), User.nowlevel));
+        (rule.isOver, User.nowlevel, rule.remainTime) = (false, 3, 50);
+        rule.ShowWin();
+        Assert.Equal((3, 4), (Stars(3), User.nowlevel));
+        (rule.isOver, User.nowlevel, rule.remainTime) = (false, 64, 150);
+        rule.ShowWin();
+        Assert.Equal((2, 64), (Stars(64), User.nowlevel));
+        (rule.isOver, User.nowlevel) = (false, 5);
+        ModeInfo.GetSington().nowModeType = ModeTypes.FreeMode1;
+        rule.ShowWin();
+        Assert.Equal((0, 5), (Stars(5), User.nowlevel));
+    }
+
+    [Fact]
+    public void ACheckpointCrossedBeforeItsTurnIsStillTakenAtItsTurn()
+    {
+        Level();
+        Spawn(true);
+        MissionNode Check(string name)
+        {
+            var check = Node<MissionNode>(name);
+            check.gameObject.AddComponent<GuideNodeReward>().eatEffect = new GameObject("Effect");
+            return check;
+        }
+        var first = Check("Check1");
+        var second = Check("Check2");
+        Node<SuccessNode>("Success");
+        EngineHost.Run(0.2f);
+        foreach (var check in new[] { second, first, second })
+        {
+            check.SendMessage("OnTriggerEnter", Cube);
+            EngineHost.Run(0.2f);
+        }
+        Assert.True(rule.winPanel.activeSelf);
+    }
+
     [Fact]
     public void TheTimersEndFailsTheRun()
     {
         Level();
+        User.nowlevel = 3;
         rule.remainTime = 1;
         EngineHost.Run(0.5f);
         rule.decreaseTime = false;
@@ -218,6 +267,7 @@ public class InGameTests : WorldTest
         EngineHost.Run(0.6f);
         Assert.True(rule.isOver);
         Assert.Equal("Time Out!", rule.failText.text);
+        Assert.Equal((0, 3), (Stars(3), User.nowlevel));
     }
 
     Vector3 HelicopterBeside(Vector3 parkSpot)
