@@ -69,8 +69,7 @@ public class GarageTests : WorldTest
         garage.CarTouchRota_Car.OnDrag(new PointerEventData { delta = new Vector2(100, 0) });
         Assert.NotEqual(0f, garage.busSpace_Car.localEulerAngles.y, 1);
 
-        garage.changeCarToggle.OnPointerClick(new PointerEventData());
-        EngineHost.Step();
+        Switch(garage);
         Assert.Equal(Garage.CarType.Plane, garage.nowCarType);
         Assert.Equal("plane1", garage.getNowCar().Key);
         Assert.True(garage.carShows_Plane[0].activeSelf);
@@ -163,8 +162,7 @@ public class GarageTests : WorldTest
         Assert.Equal("paint2", car.nowpaint.Key);
         Assert.Equal("Paint2", PaintShown(garage.party_Car[0].body));
 
-        garage.changeCarToggle.OnPointerClick(new PointerEventData());
-        EngineHost.Step();
+        Switch(garage);
         Assert.Equal("Wheel2", WheelShown(garage, 0));
         Tap(garage.paintScroller, "paint5");
         Assert.Equal("paint1", garage.getNowCar().nowpaint.Key);
