@@ -167,6 +167,8 @@ public class Garage:ZallalinComponent
     public void FreshCarData()
     {
         List<string> carKeysList = Main.Sington().GetKeysBySchema("Car");
+        cars_Plane.Clear();
+        cars_Car.Clear();
         for (int i = 0; i < carKeysList.Count; i++)
         {
             GameDataEditor.GDECarData _data;
@@ -180,8 +182,7 @@ public class Garage:ZallalinComponent
                 cars_Car.Add(_data);
             }
         }
-        nowCar = nowCar_Car;
-        cars = cars_Car;
+        ChangeCarShow();
         FreashPage();
         Debug.Log(">>>>>>>>>>FreshCarData");
     }

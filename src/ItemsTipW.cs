@@ -25,7 +25,7 @@ public class ItemsTipW : Widget {
     /// </summary>
     protected virtual void Start()
     {
-        DOVirtual.DelayedCall(itemAnimDelay, PlayAnim);
+        DOVirtual.DelayedCall(itemAnimDelay, PlayAnim).SetLink(gameObject);
     }
 
     void OnDestroy()
@@ -55,7 +55,7 @@ public class ItemsTipW : Widget {
         if(uiAnimation != null)
             uiAnimation.StartPlay();
 
-        DOVirtual.DelayedCall(infoShowDuration, () => { PlayItemAnim(); });
+        DOVirtual.DelayedCall(infoShowDuration, () => { PlayItemAnim(); }).SetLink(gameObject);
     }
 
     protected virtual void PlayItemAnim()
@@ -63,7 +63,7 @@ public class ItemsTipW : Widget {
         // An empty name skips the hide tween but the tip still closes after itemAnimDuration.
         if(!string.IsNullOrEmpty(hideItemTweenName))
             UITween.HideTween(hideItemTweenName);
-        DOVirtual.DelayedCall(itemAnimDuration, () => { PlayItemAnimFinish(); });
+        DOVirtual.DelayedCall(itemAnimDuration, () => { PlayItemAnimFinish(); }).SetLink(gameObject);
     }
 
     protected virtual void PlayItemAnimFinish()

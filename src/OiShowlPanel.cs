@@ -153,10 +153,13 @@ public class OiShowlPanel : MonoBehaviour
         if (OilAddCanvas.isForEverOil())
         {
             isFree = false;
-            button.SetActive(false);
-            pesentText.text = "∞";
+            if (button)
+                button.SetActive(false);
+            if (pesentText)
+                pesentText.text = "∞";
             pesentImage.fillAmount = 1;
-            realMoneyBuy_OilFlag.enabled = false;
+            if (realMoneyBuy_OilFlag)
+                realMoneyBuy_OilFlag.enabled = false;
         }
         if (useOil)
         {

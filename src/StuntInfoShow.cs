@@ -86,8 +86,7 @@ public class StuntInfoShow : MonoBehaviour
             else
             {
                 list[0].score += score;
-                // Only alpha is restored; keepTime is not reset, so a stacked popup whose time has
-                // run out starts fading again right away.
+                list[0].keepTime = 1;
                 list[0].info.color = new Color(1,1,1,1);
                 list[0].SetText();
             }

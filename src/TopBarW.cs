@@ -72,6 +72,7 @@ public class TopBarW : Widget
 		RemoveListener(firstPuechaseButton, OnFirstPuechaseClick);
 		RemoveListener(settingButton, OnSettingClick);
 		RemoveListener(cashButton, OnCashClick);
+		DailyBonusControl.OnGetReward -= FreshRedPointSymbol;
 		base.DestroyWidget();
 	}
 

@@ -105,6 +105,9 @@ public class GarageTests : WorldTest
         Switch(garage);
         Assert.Equal("plane2", garage.getNowCar().Key);
         Assert.Equal(("car3", "plane2"), (User.nowCar, User.nowPlane));
+
+        NotificationCenter.DefaultCenter.PostNotification(null, "FreshCarData");
+        Assert.Equal(("plane2", 8, 8), (garage.getNowCar().Key, garage.cars_Car.Count, garage.cars_Plane.Count));
     }
 
     [Fact]

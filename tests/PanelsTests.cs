@@ -353,14 +353,17 @@ public class PanelsTests : WorldTest
     }
 
     [Fact]
-    public void TheGiftPaysOnlyOnceWhenClosedEarly()
+    public void TheGiftPaysOnlyOnceWhenClosedEarlyAndItsTimersCloseNoOtherPanel()
     {
         int money = Money;
         Tip(Make<PageWatcher>("Garage"));
+        Prefab<DailyPanelW>("ShopPanel");
         EngineHost.Run(1f);
         Stack.Pop(true);
         Assert.Equal(money + 100000, Money);
+        Stack.Push(WidgetName.ShopPanle, true);
         EngineHost.Run(7f);
         Assert.Equal(money + 100000, Money);
+        Assert.Equal(WidgetName.ShopPanle, Stack.GetTopWidget().Id);
     }
 }

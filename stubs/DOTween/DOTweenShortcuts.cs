@@ -1,4 +1,4 @@
-// Stand-in for DOTween's DOVirtual, Transform shortcuts (DOMove, DOLocalMove) and tween settings (SetUpdate, OnComplete).
+// Stand-in for DOTween's DOVirtual, Transform shortcuts (DOMove, DOLocalMove) and tween settings (SetUpdate, SetLink, OnComplete).
 using UnityEngine;
 
 namespace DG.Tweening
@@ -32,6 +32,12 @@ namespace DG.Tweening
         public static T SetUpdate<T>(this T t, bool isIndependentUpdate) where T : Tween
         {
             t.isIndependentUpdate = isIndependentUpdate;
+            return t;
+        }
+
+        public static T SetLink<T>(this T t, GameObject gameObject) where T : Tween
+        {
+            t.target = gameObject;
             return t;
         }
 

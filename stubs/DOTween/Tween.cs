@@ -11,7 +11,7 @@ namespace DG.Tweening
         static readonly List<Tween> running = new List<Tween>();
 
         internal readonly float duration;
-        internal readonly Object target;
+        internal Object target;
         internal bool isIndependentUpdate;
         internal TweenCallback onComplete;
         float elapsed;
