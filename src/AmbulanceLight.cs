@@ -3,20 +3,20 @@ using UnityEngine;
 [RequireComponent(typeof(LensFlare))]
 public class AmbulanceLight : MonoBehaviour {
 
-    LensFlare light;
+    LensFlare flare;
     public float speed;
-    float Brightness;
+    float peakBrightness;
     public CarComponent carcomponent;
     float nowBrightness;
     bool isWeak;
 
     void Start()
     {
-        light = GetComponent<LensFlare>();
+        flare = GetComponent<LensFlare>();
         // Inspector brightness becomes the pulse peak; the flare starts dark.
-        Brightness = light.brightness;
-        nowBrightness = Brightness;
-        light.brightness = 0;
+        peakBrightness = flare.brightness;
+        nowBrightness = peakBrightness;
+        flare.brightness = 0;
     }
 
     public void StartLight()
@@ -32,7 +32,7 @@ public class AmbulanceLight : MonoBehaviour {
             if (!isWeak)
             {
                 nowBrightness += speed * Time.deltaTime;
-                if (nowBrightness >= Brightness)
+                if (nowBrightness >= peakBrightness)
                 {
                     isWeak = true;
                 }
@@ -45,12 +45,12 @@ public class AmbulanceLight : MonoBehaviour {
                     isWeak = false;
                 }
             }
-            light.brightness = nowBrightness;
+            flare.brightness = nowBrightness;
         }
         else
         {
             // Snaps dark but keeps nowBrightness, so the pulse resumes where it stopped.
-            light.brightness = 0;
+            flare.brightness = 0;
         }
 	}
 }

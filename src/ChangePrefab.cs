@@ -3,7 +3,7 @@ using UnityEngine;
 public class ChangePrefab : MonoBehaviour {
 
 	public GameObject prefab;
-	private GuideNodeReward[] lists;
+	private GuideNodeReward[] rewards;
 
 	/// <summary>
 	/// Context menu helper: one prefab copy per GuideNodeReward found, reusing its local position
@@ -11,12 +11,12 @@ public class ChangePrefab : MonoBehaviour {
 	/// </summary>
 	[ContextMenu("changePrefab")]
 	public void changePrefab(){
-		lists = FindObjectsOfType<GuideNodeReward>();
-		for(int i = 0;i<lists.Length;i++){
+		rewards = FindObjectsOfType<GuideNodeReward>();
+		for(int i = 0;i<rewards.Length;i++){
 			var temp = Instantiate(prefab);
 			temp.transform.parent = transform;
-			temp.transform.localPosition = lists[i].transform.localPosition;
-			temp.transform.localRotation = lists[i].transform.localRotation;
+			temp.transform.localPosition = rewards[i].transform.localPosition;
+			temp.transform.localRotation = rewards[i].transform.localRotation;
 		}
 	}
 }

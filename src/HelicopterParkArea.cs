@@ -7,7 +7,7 @@ using UnityEngine;
 public class HelicopterParkArea : MonoBehaviour {
 	public GameObject target;
 	public bool parkOver;
-	private GameObject parkare;
+	private GameObject parkInfo;
 	public GameObject parview;
 	// Use this for initialization
 	void Start () {
@@ -24,21 +24,21 @@ public class HelicopterParkArea : MonoBehaviour {
 			return;
 		}
 
-		if (parkare != null) {
+		if (parkInfo != null) {
 			// The bar fills as powerValue drops: power 0.25 shows 0.75.
-			parkare.GetComponent<ParkInfo> ().SetBar (1-target.gameObject.GetComponent<Helicopter> ().powerValue);
+			parkInfo.GetComponent<ParkInfo> ().SetBar (1-target.gameObject.GetComponent<Helicopter> ().powerValue);
 			if (target.gameObject.GetComponent<Helicopter>().state == Helicopter.HelicoperState.Fly)
 			{
-				parkare.SetActive (true);
+				parkInfo.SetActive (true);
 			} else {
-				parkare.SetActive (false);
+				parkInfo.SetActive (false);
 			}
 		}
 
 		// This exact compare needs powerValue to land on exactly 0.
 		if (target.gameObject.GetComponent<Helicopter>().state == Helicopter.HelicoperState.Fly && target.gameObject.GetComponent<Helicopter>().powerValue == 0)
 		{
-			Destroy (parkare);
+			Destroy (parkInfo);
 			parkOver = true;
 			CarParkGameRule.single.ShowWin ();
 			Debug.Log ("ParkOk");
@@ -49,7 +49,7 @@ public class HelicopterParkArea : MonoBehaviour {
 		if (other.gameObject.name == "ParkCube") {
 			target = other.gameObject.transform.root.gameObject;
 			// A new bar is instantiated on every entry; exit destroys it.
-			parkare = Instantiate(Resources.Load ("ParkInfo")) as GameObject;
+			parkInfo = Instantiate(Resources.Load ("ParkInfo")) as GameObject;
 			parview.SetActive (false);
 		}	
 	}
@@ -57,8 +57,8 @@ public class HelicopterParkArea : MonoBehaviour {
 	void OnTriggerExit(Collider other){
 		if (other.gameObject.name == "ParkCube") {
 			target = null;
-			if (parkare) {
-				Destroy (parkare);
+			if (parkInfo) {
+				Destroy (parkInfo);
 			}	
 			parview.SetActive (true);
 		}	

@@ -57,8 +57,8 @@ public class MissionArrow : MonoBehaviour {
 		point2 = point2.normalized;
 		// The tilt for the next frame is set from the heading difference: at 90 degrees off, the
 		// full value2 roll; head-on or behind, the full value1 pitch.
-		float dis = Vector3.Angle (point, point2) - 90;
-		float value = Mathf.Abs (dis) / 90;
+		float sideAngle = Vector3.Angle (point, point2) - 90;
+		float value = Mathf.Abs (sideAngle) / 90;
 		angleOffset.x = value * value1;
 		angleOffset.z = (1 - value) * value2;
 	}

@@ -19,7 +19,7 @@ public class PlaneHelpNode2 : MissionNode
     public float angle_y;
     public float angle_z;
     public bool isMovePos;
-    Vector3 nowpos;
+    Vector3 startPos;
     bool isPlayAnim;
     [ContextMenu("设置点")]
     void SetPosition()
@@ -41,7 +41,7 @@ public class PlaneHelpNode2 : MissionNode
         }
         // Keeps the node's own position so MissionStart can restore it after moving onto the park
         // area.
-        nowpos = transform.position;
+        startPos = transform.position;
         if (isMovePos)
         {
          
@@ -83,7 +83,7 @@ public class PlaneHelpNode2 : MissionNode
         if (parckAre != null) transform.position = parckAre.transform.position;
         parckAre.gameObject.SetActive(true);
         // Puts the node back at its starting position right after it was moved to the park area.
-        transform.position = nowpos;
+        transform.position = startPos;
         ShowHelpPeople();
     }
 
