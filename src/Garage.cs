@@ -272,13 +272,13 @@ public class Garage:ZallalinComponent
         {
             if (i == nowCar)
             {
-                carShows[nowCar].gameObject.SetActive(true);
+                carShows[nowCar].SetActive(true);
             }
             else
             {
-                if (carShows[i].gameObject.activeSelf)
+                if (carShows[i].activeSelf)
                 {
-                    carShows[i].gameObject.SetActive(false);
+                    carShows[i].SetActive(false);
                 }
             }
         }
@@ -480,7 +480,7 @@ public class Garage:ZallalinComponent
         // when the tip is shown, so a skipped tip can still appear on a later visit.
         if (WidgetManager.Instance.nowStackSize == 0)
         {
-            GameObject go = Instantiate(Resources.Load("Garage_Tip1")) as GameObject;
+            Instantiate(Resources.Load("Garage_Tip1"));
             PlayerPrefs.SetInt("ShowGarageTip1", PlayerPrefs.GetInt("ShowGarageTip1", 0) + 1);
         }
     }
@@ -490,7 +490,7 @@ public class Garage:ZallalinComponent
     {
         if (WidgetManager.Instance.nowStackSize == 0)
         {
-            GameObject go = Instantiate(Resources.Load("Garage_Tip2")) as GameObject;
+            Instantiate(Resources.Load("Garage_Tip2"));
             PlayerPrefs.SetInt("ShowGarageTip2", PlayerPrefs.GetInt("ShowGarageTip2", 0) + 1);
         }
     }
@@ -727,9 +727,9 @@ public class Garage:ZallalinComponent
         paintItemControl.FreshView();
         foreach (var item in carShows)
         {
-            item.gameObject.SetActive(false);
+            item.SetActive(false);
         }
-        carShows[nowCar].gameObject.SetActive(true);
+        carShows[nowCar].SetActive(true);
 
         // Play is locked when either the shown entry or the other type's saved entry is locked,
         // since Play saves both.

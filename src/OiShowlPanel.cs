@@ -181,17 +181,16 @@ public class OiShowlPanel : MonoBehaviour
 
     public void FreshData()
     {
-        var _waitTime = OilAdder.GetSington().remainAddoilTime;
-       OilAdder.GetSington().SetTime(remainText, _waitTime);
+        OilAdder.GetSington().SetTime(remainText, OilAdder.GetSington().remainAddoilTime);
         pesentText.text = Mathf.RoundToInt(OilAdder.GetSington().OilPesent()) + "%";
         // OilPesent is on a 0 to 100 scale, so 40 gives a fill of 0.4.
         pesentImage.fillAmount = OilAdder.GetSington().OilPesent() / 100f;
         if (realMoneyBuy_OilFlag)
-            realMoneyBuy_OilFlag.enabled = (PlayerPrefs.GetInt(OilAdder.GetSington().realMoneyBuy_Oil) == 1 ? true : false);
+            realMoneyBuy_OilFlag.enabled = PlayerPrefs.GetInt(OilAdder.GetSington().realMoneyBuy_Oil) == 1;
     }
 
     public void OnBuyOil()
     {
-        GameObject obj = (GameObject)Instantiate(Resources.Load("OilAddCanvas"));
+        Instantiate(Resources.Load("OilAddCanvas"));
     }
 }

@@ -47,8 +47,8 @@ public class SceneChanger : MonoBehaviour {
         // outlast play mode in the editor.
         RenderSettings.skybox.SetColor("_Tint", weatherList[index].skyColor);
         water.SetColor("_horizonColor", weatherList[index].waterColor);
-        light.GetComponent<Light>().color = weatherList[index].lightColor;
-        light.GetComponent<Light>().intensity = weatherList[index].lightValue;
+        light.color = weatherList[index].lightColor;
+        light.intensity = weatherList[index].lightValue;
         if (weatherList[index].rain)
         {
             rain.SetActive(true);

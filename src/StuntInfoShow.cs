@@ -70,7 +70,7 @@ public class StuntInfoShow : MonoBehaviour
             if(sname != list[0].stuntName)
             {
                 StuntTextData data = new StuntTextData();
-                GameObject obj = (GameObject)GameObject.Instantiate(simpleText);
+                GameObject obj = GameObject.Instantiate(simpleText);
                 // The copy is placed at the template's world position, so the template sets where
                 // each popup first appears.
                 obj.transform.parent = transform;
@@ -94,7 +94,7 @@ public class StuntInfoShow : MonoBehaviour
         else
         {
             StuntTextData data = new StuntTextData();
-            GameObject obj = (GameObject)GameObject.Instantiate(simpleText);
+            GameObject obj = GameObject.Instantiate(simpleText);
             obj.transform.parent = transform;
             obj.transform.position = simpleText.transform.position;
             obj.transform.rotation = simpleText.transform.rotation;

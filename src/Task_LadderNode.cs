@@ -70,7 +70,7 @@ public class Task_LadderNode : MissionNode {
 		getInList.Clear ();
 		// Each person picks a random boarding position, so positions may repeat.
 		for (int i = 0; i < waitPeopleCount; i++) {
-			GameObject obj = Instantiate(peoplePrefabLoader.RandomDancePeoplePrefab().gameObject) as GameObject;
+			GameObject obj = Instantiate(peoplePrefabLoader.RandomDancePeoplePrefab().gameObject);
 			Transform trans = peoplePositions.RandomGetInPosition ();
 			obj.transform.position = trans.position;
 			obj.transform.rotation = trans.rotation;

@@ -134,7 +134,7 @@ public class Task_ThrowGoods : MissionNode
         CarParkGameRule.single.userCar.GetComponent<Helicopter>().isCanUse = true;
         CarParkGameRule.single.decreaseTime = true;
         // Completion is timed from goodNumber, one second per good.
-        Invoke("MissionComplete", goodNumber * 1f);
+        Invoke("MissionComplete", goodNumber);
     }
 
     IEnumerator Throw()

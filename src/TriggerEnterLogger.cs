@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class triggrttrrtrt : MonoBehaviour {
+public class TriggerEnterLogger : MonoBehaviour {
 
     /// <summary>
     /// Logs a fixed message for every collider that enters this trigger.
