@@ -186,7 +186,7 @@ public class OiShowlPanel : MonoBehaviour
         // OilPesent is on a 0 to 100 scale, so 40 gives a fill of 0.4.
         pesentImage.fillAmount = OilAdder.GetSington().OilPesent() / 100f;
         if (realMoneyBuy_OilFlag)
-            realMoneyBuy_OilFlag.enabled = PlayerPrefs.GetInt(OilAdder.GetSington().realMoneyBuy_Oil) == 1;
+            realMoneyBuy_OilFlag.enabled = (PlayerPrefs.GetInt(OilAdder.GetSington().realMoneyBuy_Oil) == 1 ? true : false);
     }
 
     public void OnBuyOil()
